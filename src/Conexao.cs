@@ -12,7 +12,8 @@ namespace DashBoard
     public class Conexao
     {
         private static readonly string MasterPassword = "<MASTER_PASSWORD>";
-        private static readonly byte[] Salt = Encoding.UTF8.GetBytes("<SALT>");
+        // Sal desta instalação: Rfc2898DeriveBytes exige pelo menos 8 bytes.
+        private static readonly byte[] Salt = Encoding.UTF8.GetBytes("<SALT_LOCAL>");
 
         private static void GenerateKeyIV(out byte[] key, out byte[] iv)
         {
@@ -62,7 +63,7 @@ namespace DashBoard
                 rconnString = builder.ConnectionString;
 
             }
-            else if (nome == "connMySQLNuvem")
+            else if (nome == "MySQLNuvem")
             {
                 string encryptedConfigString = ConfigurationManager.ConnectionStrings["MySQLNuvem"].ConnectionString;
                 DbConnectionStringBuilder builder = new DbConnectionStringBuilder();
