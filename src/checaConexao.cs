@@ -20,6 +20,11 @@ namespace DashBoard
         {
             try
             {
+                using (SQLiteConnection connParametros = new SQLiteConnection("Data Source=" + Directory.GetCurrentDirectory() + (nomeloja == "welsanix" ? @"\DBParametrosWelsaNix.db" : @"\DBParametros.db")))
+                {
+                    dtParametros = new DataTable();
+                    new SQLiteDataAdapter("SELECT * FROM conexoes_proton", connParametros).Fill(dtParametros);
+                }
                 foreach (DataRow row in dtParametros.Rows)
                 {
                     string id = row["id"].ToString();
