@@ -560,5 +560,113 @@ namespace DashBoard
         {
 
         }
+
+        /// <summary>
+        /// Preenche o editor de metas para a unidade digitada e o mês de dateEditMeta: nome da
+        /// unidade, meta do mês (vazia se não houver), vendas e ticket médio do mesmo mês um e dois
+        /// anos antes; põe ":<código>" no fim das opções de histórico, libera o histórico e carrega
+        /// os pesos diários da unidade.
+        /// </summary>
+        private void valorAnoAnterior(string codUnidade)
+        {
+            codUnidade = codUnidade.Trim();
+            if (codUnidade == "" || dateEditMeta.EditValue == null)
+                return;
+            try
+            {
+                if (splashScreenManager1.IsSplashFormVisible)
+                    splashScreenManager1.CloseWaitForm();
+                splashScreenManager1.ShowWaitForm();
+                DateTime mes = new DateTime(dateEditMeta.DateTime.Year, dateEditMeta.DateTime.Month, 1);
+                using (OracleConnection con = new OracleConnection(Conexao.getconnString("OracleProton")))
+                {
+                    con.Open();
+                    DataTable dt = new DataTable();
+                    OracleCommand cmd = new OracleCommand(@"
+                        SELECT
+                            TUND_UNIDADE.TUND_FANTASIA,
+                            BIG_METAS.MTA_META,
+                            BIG_METAS.MTA_BIG_META,
+                            ROUND(BIG_METAS.MTA_META_TKT_MEDIO,2) AS MTA_META_TKT_MEDIO
+                        FROM
+                            TUND_UNIDADE
+                            LEFT JOIN DBAUSER.BIG_METAS ON BIG_METAS.MTA_UNIDADE_FK_PK = TUND_UNIDADE.TUND_UNIDADE_PK
+                                AND TRUNC(BIG_METAS.MTA_MES_ANO, 'MM') = TO_DATE(:data, 'MM/YYYY')
+                        WHERE
+                            TUND_UNIDADE.TUND_UNIDADE_PK = :unidade
+                        ", con);
+                    cmd.BindByName = true;
+                    cmd.Parameters.Add("data", mes.ToString("MM/yyyy"));
+                    cmd.Parameters.Add("unidade", codUnidade);
+                    new OracleDataAdapter(cmd).Fill(dt);
+                    if (dt.Rows.Count == 0)
+                    {
+                        limpaControlesMeta();
+                        this.Cursor = Cursors.Default;
+                        if (splashScreenManager1.IsSplashFormVisible)
+                            splashScreenManager1.CloseWaitForm();
+                        XtraMessageBox.Show("Unidade não encontrada.");
+                        return;
+                    }
+                    // string.Format deixa vazio o campo cuja meta não existe (DBNull).
+                    txtMetaFantasia.Text = dt.Rows[0]["TUND_FANTASIA"].ToString();
+                    txtMetaMeta.Text = string.Format("{0:n2}", dt.Rows[0]["MTA_META"]);
+                    txtMetaBiGMeta.Text = string.Format("{0:n2}", dt.Rows[0]["MTA_BIG_META"]);
+                    txtMetaTktMedio.Text = string.Format("{0:n2}", dt.Rows[0]["MTA_META_TKT_MEDIO"]);
+
+                    // Vendas e ticket médio do mesmo mês um e dois anos antes, uma linha por ano.
+                    dt = new DataTable();
+                    cmd = new OracleCommand(@"
+                        SELECT
+                            EXTRACT(YEAR FROM TPED_DATA_EMISSAO) AS ANO,
+                            SUM(TPED_VALOR_TOTAL_PEDIDO) AS TOTAL,
+                            ROUND(SUM(TPED_VALOR_TOTAL_PEDIDO) / COUNT(*), 2) AS TKT_MEDIO
+                        FROM
+                        (
+                            SELECT TPED_DATA_EMISSAO, TPED_VALOR_TOTAL_PEDIDO FROM TPED_PEDIDO_VENDA
+                            WHERE TPED_UNIDADE_FK_PK = :unidade AND TRUNC(TPED_DATA_EMISSAO, 'MM') IN (TO_DATE(:mes1Ano, 'MM/YYYY'), TO_DATE(:mes2Anos, 'MM/YYYY'))
+                                AND TPED_STATUS_PEDIDO = 'MA' AND TPED_NATUREZA_MOVIMENTACAO = 'VM'
+                            UNION ALL
+                            SELECT TPED_DATA_EMISSAO, TPED_VALOR_TOTAL_PEDIDO FROM TPED_HISTORICO_VENDA
+                            WHERE TPED_UNIDADE_FK_PK = :unidade AND TRUNC(TPED_DATA_EMISSAO, 'MM') IN (TO_DATE(:mes1Ano, 'MM/YYYY'), TO_DATE(:mes2Anos, 'MM/YYYY'))
+                                AND TPED_STATUS_PEDIDO = 'MA' AND TPED_NATUREZA_MOVIMENTACAO = 'VM'
+                        )
+                        GROUP BY EXTRACT(YEAR FROM TPED_DATA_EMISSAO)
+                        ", con);
+                    cmd.BindByName = true;
+                    cmd.Parameters.Add("unidade", codUnidade);
+                    cmd.Parameters.Add("mes1Ano", mes.AddYears(-1).ToString("MM/yyyy"));
+                    cmd.Parameters.Add("mes2Anos", mes.AddYears(-2).ToString("MM/yyyy"));
+                    new OracleDataAdapter(cmd).Fill(dt);
+                    TextEdit[] venda = { txtMetaVenda1Ano, txtMetaVenda2Anos }, tkt = { txtTkt1Ano, txtTkt2Anos };
+                    for (int i = 0; i < 2; i++)
+                    {
+                        DataRow[] ano = dt.Select("ANO = " + (mes.Year - 1 - i));
+                        venda[i].Text = string.Format("{0:n2}", ano.Length > 0 ? ano[0]["TOTAL"] : 0m);
+                        tkt[i].Text = string.Format("{0:n2}", ano.Length > 0 ? ano[0]["TKT_MEDIO"] : 0m);
+                    }
+                    txtMetaCodUnd1Ano.Text = codUnidade;
+                    txtMetaCodUnd2Anos.Text = codUnidade;
+                    // btnSugerirPesos_CheckedChanged lê a unidade do texto depois do ':'.
+                    chkTotal1Ano.Text = "1 ano - und.:" + codUnidade;
+                    chkTotal2Anos.Text = "2 anos - und.:" + codUnidade;
+                    btnCarregaHistorico.Enabled = true;
+                }
+                atualizaPesos(codUnidade, mes.ToString("MM/yyyy"));
+            }
+            catch (Exception ex)
+            {
+                this.Cursor = Cursors.Default;
+                if (splashScreenManager1.IsSplashFormVisible)
+                    splashScreenManager1.CloseWaitForm();
+                XtraMessageBox.Show(ex.Message);
+            }
+            finally
+            {
+                this.Cursor = Cursors.Default;
+                if (splashScreenManager1.IsSplashFormVisible)
+                    splashScreenManager1.CloseWaitForm();
+            }
+        }
     }
 }

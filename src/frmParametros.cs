@@ -1,4 +1,3 @@
-using DashBoard.BiG;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraSplashScreen;
@@ -448,6 +447,49 @@ namespace DashBoard
                     // on the data loaded just above.
                     inserirValorGridMeta();
                 }
+            }
+            catch (Exception ex)
+            {
+                this.Cursor = Cursors.Default;
+                if (splashScreenManager1.IsSplashFormVisible) splashScreenManager1.CloseWaitForm();
+                DevExpress.XtraEditors.XtraMessageBox.Show(ex.Message);
+            }
+            finally
+            {
+                this.Cursor = Cursors.Default;
+                if (splashScreenManager1.IsSplashFormVisible) splashScreenManager1.CloseWaitForm();
+            }
+        }
+
+        /// <summary>
+        /// Dá a cada dia da grade de pesos a sua parte da meta do mês (TOTAL_DO_DIA = peso × meta),
+        /// deixa só o peso editável e redesenha o gráfico da meta.
+        /// </summary>
+        private void inserirValorGridMeta()
+        {
+            try
+            {
+                DataTable dt = (DataTable)gridControlPesos.DataSource;
+                decimal meta;
+                decimal.TryParse(txtMetaMeta.Text, out meta);
+                if (!dt.Columns.Contains("TOTAL_DO_DIA"))
+                    dt.Columns.Add("TOTAL_DO_DIA", typeof(decimal));
+                foreach (DataRow row in dt.Rows)
+                    if (row["MTA_PESO"] != DBNull.Value)
+                        row["TOTAL_DO_DIA"] = Convert.ToDecimal(row["MTA_PESO"]) * meta;
+
+                gridViewPesos.PopulateColumns();
+                foreach (DevExpress.XtraGrid.Columns.GridColumn coluna in gridViewPesos.Columns)
+                    coluna.OptionsColumn.AllowEdit = coluna.FieldName == "MTA_PESO";
+                gridViewPesos.Columns["MTA_DATA"].Caption = "Data";
+                gridViewPesos.Columns["MTA_PESO"].Caption = "Peso";
+                gridViewPesos.Columns["DiaSemana"].Caption = "Dia";
+                gridViewPesos.Columns["TOTAL_DO_DIA"].Caption = "Meta do dia";
+                gridViewPesos.Columns["TOTAL_DO_DIA"].DisplayFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
+                gridViewPesos.Columns["TOTAL_DO_DIA"].DisplayFormat.FormatString = "c2";
+                gridViewPesos.BestFitColumns();
+
+                atualizaGraficoMeta();
             }
             catch (Exception ex)
             {
