@@ -273,7 +273,7 @@ namespace DashBoard
                                     _update.Parameters.AddWithValue("@pass", _dr["pass"].ToString());
                                     _update.Parameters.AddWithValue("@ativo", true);
                                     _update.Parameters.AddWithValue("@codUnidade", _dr["codUnidade"].ToString());
-                                    _update.Parameters.AddWithValue("@conexaoLocal", _dr["conexaoLocal"]);
+                                    _update.Parameters.AddWithValue("@conexaoLocal", _dr["conexaoLocal"].ToString());
                                     try
                                     {
                                         _conn.Open();
@@ -314,7 +314,7 @@ namespace DashBoard
                                     _update.Parameters.AddWithValue("@pass", _dr["pass"].ToString());
                                     _update.Parameters.AddWithValue("@ativo", false);
                                     _update.Parameters.AddWithValue("@codUnidade", _dr["codUnidade"].ToString());
-                                    _update.Parameters.AddWithValue("@conexaoLocal", _dr["conexaoLocal"]);
+                                    _update.Parameters.AddWithValue("@conexaoLocal", _dr["conexaoLocal"].ToString());
                                     try
                                     {
                                         _conn.Open();
