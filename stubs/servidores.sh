@@ -75,6 +75,7 @@ CREATE USER IF NOT EXISTS 'dashboard'@'localhost' IDENTIFIED BY 'dashboard';
 CREATE USER IF NOT EXISTS 'dashboard'@'%' IDENTIFIED BY 'dashboard';
 GRANT ALL ON dashboard.* TO 'dashboard'@'127.0.0.1', 'dashboard'@'localhost', 'dashboard'@'%';
 SQL
+    mysql dashboard -e 'DROP TABLE IF EXISTS conexoes_proton'
     mysql dashboard <"$raiz/src/Banco/conexoes_proton.sql"
     mysql dashboard <"$stubs/nuvem.sql"
 }

@@ -11,5 +11,5 @@ CREATE TABLE IF NOT EXISTS conexoes_proton (
     pass VARCHAR(100) NULL,
     ativo TINYINT(1) NOT NULL DEFAULT 0,
     codUnidade VARCHAR(100) NULL,
-    conexaoLocal TINYINT(1) NOT NULL DEFAULT 1
+    conexaoLocal VARCHAR(5) NOT NULL DEFAULT 'True'
 );
