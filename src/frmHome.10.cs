@@ -505,7 +505,7 @@ namespace DashBoard
             // The placeholder text is set while the async DDE loads run, until they write their
             // results.
             lblDdeCD.Text = "...";
-            atualizaDdeCDAsync(dtpStartDate.DateTime.AddDays(-90), dtpStartDate.DateTime);
+            CarregarDdeCDAssync(dtpStartDate.DateTime.AddDays(-90), dtpStartDate.DateTime);
             lblDdeGrupal.Text = "...";
             atualizaDdeGrupalAsync(dtpStartDate.DateTime.AddDays(-90), dtpStartDate.DateTime);
         }

@@ -1,4 +1,3 @@
-using AutoUpdaterDotNET;
 using DevExpress.Drawing;
 using DevExpress.Internal;
 using DevExpress.Utils;

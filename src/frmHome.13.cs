@@ -15,12 +15,6 @@ namespace DashBoard
 {
     public partial class frmHome : XtraForm
     {
-        public struct RevenueByDate
-        {
-            public string DATA { get; set; }
-            public decimal VALOR { get; set; }
-        }
-
         /// <summary>
         /// Async void, so an exception thrown by the query escapes to the UI thread's handler, not
         /// to the caller. Callers cannot await it to know when the label is set.

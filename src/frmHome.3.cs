@@ -356,6 +356,7 @@ namespace DashBoard
         private async void atualizaDdeGrupalAsync(DateTime dataInicio, DateTime dataFim)
         {
             decimal? dtDDE = await Task.Run(() => CarregarDdeGrupalDoBanco(dataInicio, dataFim));
+            lblDdeGrupal.Text = dtDDE?.ToString() ?? "N/A";
         }
     }
 }

@@ -7,7 +7,6 @@ using System.Drawing.Drawing2D;
 using System.Linq;
 using System.Runtime.Remoting.Proxies;
 using System.Windows.Forms;
-using AutoUpdaterDotNET;
 using DevExpress.Utils;
 using DevExpress.XtraSplashScreen;
 using DevExpress.XtraGauges.Core.Drawing;

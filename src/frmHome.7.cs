@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraCharts;
 using DevExpress.XtraSplashScreen;
-using AutoUpdaterDotNET;
 
 namespace DashBoard {
     public partial class frmHome : DevExpress.XtraEditors.XtraForm

@@ -9,7 +9,6 @@ using DevExpress.XtraEditors;
 using System.Security.Cryptography.X509Certificates;
 using System.Net.Mail;
 using System.Drawing;
-using static DashBoard.Faturamento;
 namespace DashBoard
 {
     public partial class frmHome : DevExpress.XtraEditors.XtraForm

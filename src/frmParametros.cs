@@ -1,4 +1,3 @@
-using DashBoard.BiG;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraSplashScreen;
