@@ -347,6 +347,7 @@ namespace DevExpress.XtraBars
                     : bar.DockStyle == BarDockStyle.Bottom ? DockStyle.Bottom : bar.DockStyle == BarDockStyle.Left ? DockStyle.Left
                     : bar.DockStyle == BarDockStyle.Right ? DockStyle.Right : DockStyle.Top;
                 ToolStrip faixa = bar == menu ? new MenuStrip() : bar == status ? (ToolStrip)new StatusStrip { SizingGrip = false, ShowItemToolTips = true } : new ToolStrip { GripStyle = ToolStripGripStyle.Hidden };
+                faixa.Font = form.Font; // como as barras, que usam a fonte padrão do aplicativo (não a do menu do sistema)
                 var lugar = bar == menu ? Lugar.Menu : bar == status ? Lugar.Status : Lugar.Barra;
                 faixa.Items.AddRange(BarItem.VistasDosLinks(bar.LinksPersistInfo, lugar, null, this).ToArray());
                 var area = DockControls.FirstOrDefault(d => d.Dock == lado && d.Controls.Count == 0);
