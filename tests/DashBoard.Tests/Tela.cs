@@ -81,6 +81,15 @@ namespace DashBoard.Tests
             Xunit.Assert.True(feito, "A janela " + typeof(T).Name + " não abriu.");
         }
 
+        /// <summary>Abre a tela principal como o programa a abre: o construtor e o Load, que carrega "Hoje".</summary>
+        public static frmHome AbreHome()
+        {
+            var frm = new frmHome();
+            frm.Show();
+            Espera(500);
+            return frm;
+        }
+
         /// <summary>Consulta direta ao Próton, para conferir o que a tela mostra.</summary>
         public static DataTable Proton(string sql, params object[] valores)
         {

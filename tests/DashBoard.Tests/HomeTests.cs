@@ -1,0 +1,34 @@
+using System;
+using System.Linq;
+using DevExpress.XtraBars;
+using DevExpress.XtraEditors;
+using Xunit;
+
+namespace DashBoard.Tests
+{
+    public class HomeTests
+    {
+        [Fact]
+        public void AbreComAsLojasDoProtonNoMenuAVersaoNaBarraEOsDadosDeHoje()
+        {
+            using (var frm = Tela.AbreHome())
+            {
+                var lojas = Tela.Controle<BarSubItem>(frm, "barSubItemMenuPrincipal").LinksPersistInfo.Select(l => l.Item).OfType<BarToggleSwitchItem>().ToList();
+                Assert.Equal(new[] { "Loja Matriz", "Loja Salvador", "Loja Feira de Santana" }, lojas.Select(l => l.Caption));
+                Assert.All(lojas, l => Assert.True(l.Checked));
+
+                Assert.Equal("varejo", Tela.Controle<PictureEdit>(frm, "pictureEditLogo").ToolTip);
+                Assert.NotNull(Tela.Controle<PictureEdit>(frm, "pictureEditLogo").Image);
+                Assert.Equal("DashBoard, Versão: 1.0.0 <href=https://github.com/brimerel/dashboard/releases>CliqueAqui</href>", Tela.Controle<BarStaticItem>(frm, "barStaticItem1").Caption);
+
+                Assert.True(Tela.Controle<CheckButton>(frm, "btnHoje").Checked);
+                Assert.Equal(DateTime.Today, Tela.Controle<DateEdit>(frm, "dtpStartDate").DateTime);
+                decimal hoje = (decimal)Tela.Proton(@"SELECT SUM(TPED_VALOR_TOTAL_PEDIDO) FROM TPED_PEDIDO_VENDA
+                    WHERE TPED_DATA_EMISSAO = TRUNC(SYSDATE) AND TPED_STATUS_PEDIDO = 'MA' AND TPED_NATUREZA_MOVIMENTACAO = 'VM'").Rows[0][0];
+                decimal devolucoes = (decimal)Tela.Proton(@"SELECT NVL(SUM(TMOV_VALOR_TOTAL), 0) FROM TMOV_EXTRA WHERE TMOV_DATA_DOCUMENTO = TRUNC(SYSDATE)
+                    AND TMOV_NATUREZA_MOVIMENTACAO = 'DC' AND TMOV_ESTADO_MOVIMENTACAO = 'CL' AND TMOV_APENAS_IMPRESSAO = 'N'").Rows[0][0];
+                Assert.Equal((hoje - devolucoes).ToString("C"), Tela.Controle<LabelControl>(frm, "lblValorTotal").Text);
+            }
+        }
+    }
+}
