@@ -179,8 +179,8 @@ namespace DashBoard
 
             // This runs before the field initializers are needed, but C# runs field initializers
             // ahead of the constructor body, so nomeloja and painelMetas are already read. It also
-            // opens a database connection inside the constructor. An unreachable database throws
-            // here, before frmHome_Load can show its offline message.
+            // opens a database connection inside the constructor. An unreachable database leaves
+            // the units menu empty, and frmHome_Load then shows its offline message.
             CarregarUnidades();
             // painelMetas comes from the "metas" app setting. Convert.ToBoolean accepts only
             // "True"/"False" in any letter case and returns false for null. Any other text, such
@@ -326,7 +326,7 @@ namespace DashBoard
                 var unidades = unidadesConfig.Split(',');
                 using (var conn = new OracleConnection(Conexao.getconnString("OracleProton")))
                 {
-                    conn.Open();
+                    try { conn.Open(); } catch { return; }
                     foreach (var unidade in unidades)
                     {
                         // unidadesAtivas keeps configuration order and duplicates here. Only
