@@ -82,6 +82,7 @@ namespace DashBoard
 
                 if (toggleSwitchComparativo.IsOn)
                 {
+                    foreach (Series s in chartControlVendas.Series) s.Visible = string.IsNullOrEmpty(s.ArgumentDataMember);
                     chartControlVendas.BringToFront();
                     cmbSelecionaMeta.BringToFront();
                     redmVendas.BringToFront();
@@ -580,6 +581,7 @@ namespace DashBoard
                 }
                 else
                 {
+                    foreach (Series s in chartControlVendas.Series) s.Visible = false;
                     chartControlVendas.BringToFront();
                     cmbSelecionaMeta.BringToFront();
                     redmVendas.BringToFront();
@@ -825,6 +827,9 @@ namespace DashBoard
 
                         try
                         {
+                            // In daily mode the per-store loop has already added rows and totals; the
+                            // period summary replaces them.
+                            dtResumo.Clear(); faturamento = 0; totalVendas = 0;
                             foreach (DataRow row in dtResumoPeriodo.Rows)
                             {
                                 List<KeyValuePair<string, decimal>> GrossRevenin = new List<KeyValuePair<string, decimal>>();
