@@ -154,14 +154,14 @@ namespace DashBoard
 
                         // Título:
                         ChartTitle chartTitle = new ChartTitle();
-                        chartTitle.Text = "Por Faixa de Preços";
+                        chartTitle.Text = "Vendas por horário";
                         ChartTitle chartTitleLoja = new ChartTitle();
                         // The store title comes from the row focused in gridViewResumo, not from
                         // codUND. The "Und" cell must parse as an int. If it does not, int.Parse
                         // throws, and the message is shown by the catch below.
                         chartTitleLoja.Text = Conexao.getUnidades(int.Parse(gridViewResumo.GetRowCellValue(gridViewResumo.FocusedRowHandle, "Und").ToString()), nomeloja);
                         chartControlHorarios.Titles.Clear();
-                        // The titles are added in this order, so the range title sits above the
+                        // The titles are added in this order, so the chart title sits above the
                         // store name.
                         chartControlHorarios.Titles.AddRange(new ChartTitle[] { chartTitle });
                         chartControlHorarios.Titles.AddRange(new ChartTitle[] { chartTitleLoja });
