@@ -86,7 +86,8 @@ namespace DashBoard
             barTempo.Caption = "Tempo da consulta: " + stopwatch.Elapsed.TotalSeconds.ToString("0.##") + " segundos";
             barUltimaAtualizacao.Caption = "Última atualização: " + DateTime.Now.ToString();
             // Goals are refreshed for the focused row whether grouping is on or off.
-            atualizaMeta(gridViewResumo.GetRowCellValue(gridViewResumo.FocusedRowHandle, "Und").ToString());
+            if (gridViewResumo.GetRowCellValue(gridViewResumo.FocusedRowHandle, "Und") != null)
+                atualizaMeta(gridViewResumo.GetRowCellValue(gridViewResumo.FocusedRowHandle, "Und").ToString());
         }
         //Botão 30 Dias
         private void btn30Dias_Click(object sender, EventArgs e)
@@ -136,7 +137,8 @@ namespace DashBoard
             stopwatch.Stop();
             barTempo.Caption = "Tempo da consulta: " + stopwatch.Elapsed.TotalSeconds.ToString("0.##") + " segundos";
             barUltimaAtualizacao.Caption = "Última atualização: " + DateTime.Now.ToString();
-            atualizaMeta(gridViewResumo.GetRowCellValue(gridViewResumo.FocusedRowHandle, "Und").ToString());
+            if (gridViewResumo.GetRowCellValue(gridViewResumo.FocusedRowHandle, "Und") != null)
+                atualizaMeta(gridViewResumo.GetRowCellValue(gridViewResumo.FocusedRowHandle, "Und").ToString());
         }
         //Este mês
         private void btnEsteMes_Click(object sender, EventArgs e)
@@ -192,7 +194,8 @@ namespace DashBoard
             stopwatch.Stop();
             barTempo.Caption = "Tempo da consulta: " + stopwatch.Elapsed.TotalSeconds.ToString("0.##") + " segundos";
             barUltimaAtualizacao.Caption = "Última atualização: " + DateTime.Now.ToString();
-            atualizaMeta(gridViewResumo.GetRowCellValue(gridViewResumo.FocusedRowHandle, "Und").ToString());
+            if (gridViewResumo.GetRowCellValue(gridViewResumo.FocusedRowHandle, "Und") != null)
+                atualizaMeta(gridViewResumo.GetRowCellValue(gridViewResumo.FocusedRowHandle, "Und").ToString());
         }
         //Botão Personalizar
         private void btnPersonalizar_Click(object sender, EventArgs e)
@@ -237,8 +240,8 @@ namespace DashBoard
                     }  
                     
                     // painelMetas goes through Convert.ToBoolean, so the goals panel refreshes
-                    // only when that setting is true.
-                    if (Convert.ToBoolean(painelMetas))
+                    // only when that setting is true (and a store row is focused).
+                    if (Convert.ToBoolean(painelMetas) && gridViewResumo.FocusedRowHandle >= 0)
                     {
                     atualizaMeta(gridViewResumo.GetRowCellValue(gridViewResumo.FocusedRowHandle, "Und").ToString());
                     }
@@ -321,7 +324,8 @@ namespace DashBoard
             stopwatch.Stop();
             barTempo.Caption = "Tempo da consulta: " + stopwatch.Elapsed.TotalSeconds.ToString("0.##") + " segundos";
             barUltimaAtualizacao.Caption = "Última atualização: " + DateTime.Now.ToString();
-            atualizaMeta(gridViewResumo.GetRowCellValue(gridViewResumo.FocusedRowHandle, "Und").ToString());
+            if (gridViewResumo.GetRowCellValue(gridViewResumo.FocusedRowHandle, "Und") != null)
+                atualizaMeta(gridViewResumo.GetRowCellValue(gridViewResumo.FocusedRowHandle, "Und").ToString());
         }
         //Timer
         private void timer1_Tick(object sender, EventArgs e)
