@@ -115,7 +115,6 @@ namespace DashBoard.Tests
                 C<CheckButton>(frm, "btnPersonalizar").PerformClick();
                 Assert.True(C<DateEdit>(frm, "dtpStartDate").Enabled);
                 Sem(() => comparativo.IsOn = false);
-                Tela.Espera();
                 C<DateEdit>(frm, "dtpStartDate").EditValue = hoje.AddDays(-2);
                 C<DateEdit>(frm, "dtpEndDate").EditValue = hoje.AddDays(-2);
                 Sem(() => C<SimpleButton>(frm, "btnOk").PerformClick());
@@ -171,7 +170,6 @@ namespace DashBoard.Tests
             {
                 Sem(() => C<ToggleSwitch>(frm, "toggleSwitchRentabilidade").IsOn = false);
                 Sem(() => C<ToggleSwitch>(frm, "toggleSwitchAgrupaamento").IsOn = false);
-                Tela.Espera();
                 Foca(frm, 2);
                 foreach (var g in new[] { "chartControlRkgGrupo", "chartControlHorarios", "chartControlVendaPorFaixa" })
                     Assert.Equal("Loja Salvador", Titulos(frm, g).Last());
@@ -182,7 +180,6 @@ namespace DashBoard.Tests
                 Assert.Equal((double)faixa, C<ChartControl>(frm, "chartControlVendaPorFaixa").Series[0].Points.Last().Values[0], 6);
 
                 Sem(() => C<ToggleSwitch>(frm, "toggleSwitchAgrupaamento").IsOn = true);
-                Tela.Espera();
                 Assert.Equal(new[] { "Vendas por horário" }, Titulos(frm, "chartControlHorarios"));
                 Assert.Equal(7, C<ChartControl>(frm, "chartControlVendaPorFaixa").Series[0].Points.Count);
                 Assert.Equal("Top 30 - M. Bruta por Fornec.", Titulos(frm, "chartControlRentabilidade").Single());
@@ -225,12 +222,12 @@ namespace DashBoard.Tests
 
                 var voltar = C<PictureBox>(frm, "btnVoltarGrupo");
                 string grupo = grafico.Series[0].Points[0].Argument;
-                DuploClique(grafico, Ponto(grafico, p => p.Argument == grupo));
+                Sem(() => DuploClique(grafico, Ponto(grafico, p => p.Argument == grupo)));
                 Assert.Equal("SubGrupo - " + grupo, Titulos(frm, "chartControlRkgGrupo").Single());
                 Assert.All(grafico.Series[0].Points, p => Assert.Matches(@"^\d{5} - ", p.Argument));
                 Assert.True(voltar.Visible);
                 Assert.False(combo.Visible);
-                Levanta(voltar, "OnClick", EventArgs.Empty);
+                Sem(() => Levanta(voltar, "OnClick", EventArgs.Empty));
                 Assert.Equal("Grupo Mercadorias", Titulos(frm, "chartControlRkgGrupo").Single());
                 Assert.False(voltar.Visible);
                 Assert.True(combo.Visible);
@@ -241,7 +238,7 @@ namespace DashBoard.Tests
                 Sem(() => DuploClique(grafico, Ponto(grafico, p => p.Argument == grupo)));
                 Assert.Equal(new[] { "SubGrupo - " + grupo, "Loja FSA" }, Titulos(frm, "chartControlRkgGrupo"));
                 Assert.NotEmpty(grafico.Series[0].Points);
-                Levanta(voltar, "OnClick", EventArgs.Empty);
+                Sem(() => Levanta(voltar, "OnClick", EventArgs.Empty));
                 Assert.Equal(new[] { "Top 10 - Grupos Mercadorias", "Loja FSA" }, Titulos(frm, "chartControlRkgGrupo"));
             }
         }
@@ -282,7 +279,7 @@ namespace DashBoard.Tests
                     JOIN TMER_ESTOQUE E ON E.TMER_CODIGO_PRI_FK_PK = I.TPED_CODIGO_PRI_FK_PK AND E.TMER_UNIDADE_FK_PK = I.TPED_UNIDADE_FK_PK WHERE P.TPED_DATA_EMISSAO = TRUNC(SYSDATE) AND P.TPED_STATUS_PEDIDO = 'MA'").Rows.Count;
                 foreach (var topo in new[] { "10", "TODOS" })
                 {
-                    combo.EditValue = topo;
+                    Sem(() => combo.EditValue = topo);
                     Assert.Equal(Math.Min(fornecedores, topo == "10" ? 10 : 99), grafico.Series[0].Points.Count);
                 }
                 var valores = grafico.Series[0].Points.Select(p => p.Values[0]).ToList();
@@ -454,10 +451,10 @@ namespace DashBoard.Tests
                 var grade = C<DevExpress.XtraGrid.GridControl>(frm, "gridControlResumo").Controls.OfType<DataGridView>().Single();
                 Foca(frm, 2);
                 v.FocusedColumn = v.Columns["Nome"];
-                Levanta(grade, "OnKeyDown", new KeyEventArgs(Keys.Control | Keys.C));
+                Sem(() => Levanta(grade, "OnKeyDown", new KeyEventArgs(Keys.Control | Keys.C)));
                 Assert.Equal("Loja Salvador", Clipboard.GetText());
                 v.FocusedColumn = v.Columns["Vendas"];
-                Levanta(grade, "OnKeyDown", new KeyEventArgs(Keys.Control | Keys.C));
+                Sem(() => Levanta(grade, "OnKeyDown", new KeyEventArgs(Keys.Control | Keys.C)));
                 Assert.Equal(Resumo(frm, "Vendas")[2].ToString(), Clipboard.GetText());
 
                 Sem(() => C<CheckButton>(frm, "btn7Dias").PerformClick());
