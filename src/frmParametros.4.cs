@@ -318,14 +318,14 @@ namespace DashBoard
                                     {
                                         Cursor = Cursors.Default;
                                         if (splashScreenManager1.IsSplashFormVisible) splashScreenManager1.CloseWaitForm();
-                                        XtraMessageBox.Show("Nenhum registro foi atualizado. Verifique se o código do usuário existe.");
+                                        XtraMessageBox.Show("Nenhum registro foi atualizado. Verifique se o checkout existe.");
                                     }
                                 }
                                 catch (OracleException ex)
                                 {
                                     Cursor = Cursors.Default;
                                     if (splashScreenManager1.IsSplashFormVisible) splashScreenManager1.CloseWaitForm();
-                                    XtraMessageBox.Show("Erro ao atualizar usuário: " + ex.Message);
+                                    XtraMessageBox.Show("Erro ao atualizar checkout: " + ex.Message);
                                    
                                 }
                             }
@@ -346,7 +346,7 @@ namespace DashBoard
                
                     Cursor = Cursors.Default;
                     if (splashScreenManager1.IsSplashFormVisible) splashScreenManager1.CloseWaitForm();
-                    XtraMessageBox.Show("Você precisa informar um usuário Próton válido", "Erro", MessageBoxButtons.OK);
+                    XtraMessageBox.Show("Você precisa informar um checkout válido", "Erro", MessageBoxButtons.OK);
                     return;
                 }
             }
