@@ -233,6 +233,7 @@ namespace DashBoard.Tests
                     UNION ALL SELECT TPED_VALOR_TOTAL_PEDIDO, TPED_DATA_EMISSAO, TPED_UNIDADE_FK_PK, TPED_STATUS_PEDIDO, TPED_NATUREZA_MOVIMENTACAO FROM TPED_HISTORICO_VENDA) V
                     WHERE TPED_UNIDADE_FK_PK = 2 AND TPED_STATUS_PEDIDO = 'MA' AND TPED_NATUREZA_MOVIMENTACAO = 'VM' AND TRUNC(TPED_DATA_EMISSAO, 'MM') = :p0", mes.AddYears(-2)).Rows[0][0];
 
+                Assert.Equal(new[] { "Unidade não encontrada." }, Tela.Mensagens(() => Digita(Campo(frm, "txtMetaCodUnd"), "99", Campo(frm, "txtMetaCrescDesejado"))));
                 Digita(Campo(frm, "txtMetaCodUnd"), "2", Campo(frm, "txtMetaCrescDesejado"));
                 Assert.Equal("Loja Salvador", Campo(frm, "txtMetaFantasia").Text);
                 Assert.Equal(meta.ToString("n2"), Campo(frm, "txtMetaMeta").Text);
