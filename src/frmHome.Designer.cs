@@ -16,6 +16,7 @@ namespace DashBoard
             this.components = new System.ComponentModel.Container();
             DevExpress.XtraBars.Bar bar2 = new DevExpress.XtraBars.Bar();
             DevExpress.XtraCharts.XYDiagram xyDiagram1 = new DevExpress.XtraCharts.XYDiagram();
+            DevExpress.XtraCharts.SecondaryAxisY secondaryAxisY1 = new DevExpress.XtraCharts.SecondaryAxisY();
             DevExpress.XtraCharts.Series series1 = new DevExpress.XtraCharts.Series();
             DevExpress.XtraCharts.LineSeriesView lineSeriesView1 = new DevExpress.XtraCharts.LineSeriesView();
             DevExpress.XtraCharts.Series series2 = new DevExpress.XtraCharts.Series();
@@ -821,6 +822,9 @@ namespace DashBoard
             // 
             // chartControlVendas
             // 
+            secondaryAxisY1.Name = "Secondary AxisY 1";
+            xyDiagram1.SecondaryAxesY.AddRange(new DevExpress.XtraCharts.SecondaryAxisY[] {
+            secondaryAxisY1});
             this.chartControlVendas.Diagram = xyDiagram1;
             this.chartControlVendas.Dock = System.Windows.Forms.DockStyle.Fill;
             this.chartControlVendas.Location = new System.Drawing.Point(0, 30);
@@ -857,6 +861,7 @@ namespace DashBoard
             series7.Name = "BigMeta";
             series7.View = sideBySideBarSeriesView4;
             pointSeriesView1.Color = System.Drawing.Color.FromArgb(((int)(((byte)(192)))), ((int)(((byte)(80)))), ((int)(((byte)(77)))));
+            pointSeriesView1.AxisY = secondaryAxisY1;
             series8.Name = "Projecao";
             series8.View = pointSeriesView1;
             this.chartControlVendas.Series.AddRange(new DevExpress.XtraCharts.Series[] {
