@@ -119,10 +119,10 @@ namespace DashBoard
                         sqlCmd.Parameters.Add("datainicial", OracleDbType.Date).Value = dtpStartDate.EditValue;
                         sqlCmd.Parameters.Add("datafinal", OracleDbType.Date).Value = dtpEndDate.EditValue;
                         sqlCmd.Parameters.Add("unidade", OracleDbType.Raw).Value =codUND;
-                        // Only the first character of grupo is sent, so LIKE :grupo || '%' matches
-                        // every subgroup code that starts with that character. An empty or null
-                        // grupo throws here, and the catch block shows the message.
-                        sqlCmd.Parameters.Add("grupo", OracleDbType.Varchar2).Value = grupo.Substring(0, 1);
+                        // The group code, the label's part before " - ", is sent, so LIKE :grupo || '%'
+                        // matches the subgroup codes of that group. A null grupo or one without
+                        // " - " throws here, and the catch block shows the message.
+                        sqlCmd.Parameters.Add("grupo", OracleDbType.Varchar2).Value = grupo.Substring(0, grupo.IndexOf(" - "));
                         OracleDataReader reader = sqlCmd.ExecuteReader();
                         DataTable dataTable = new DataTable();
                         dataTable.Load(reader);
@@ -145,7 +145,7 @@ namespace DashBoard
                         sqlCmd.Parameters.Add("datainicial", OracleDbType.Date).Value = ((DateTime)dtpStartDate.EditValue).AddYears(-1);
                         sqlCmd.Parameters.Add("datafinal", OracleDbType.Date).Value = ((DateTime)dtpEndDate.EditValue).AddYears(-1);
                         sqlCmd.Parameters.Add("unidade", OracleDbType.Raw).Value =codUND;
-                        sqlCmd.Parameters.Add("grupo", OracleDbType.Varchar2).Value = grupo.Substring(0, 1);
+                        sqlCmd.Parameters.Add("grupo", OracleDbType.Varchar2).Value = grupo.Substring(0, grupo.IndexOf(" - "));
                         OracleDataReader reader2 = sqlCmd.ExecuteReader();
                         dataTable = new DataTable();
                         dataTable.Load(reader2);

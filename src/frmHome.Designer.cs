@@ -1882,7 +1882,7 @@ namespace DashBoard
 
                         comm.Parameters.Add("datainicial", Oracle.ManagedDataAccess.Client.OracleDbType.Date).Value = ((DateTime)dtpStartDate.EditValue).Date;
                         comm.Parameters.Add("datafinal", Oracle.ManagedDataAccess.Client.OracleDbType.Date).Value = ((DateTime)dtpEndDate.EditValue).Date;
-                        comm.Parameters.Add("grupo", Oracle.ManagedDataAccess.Client.OracleDbType.Varchar2).Value = grupo.Substring(0,1) + "%";
+                        comm.Parameters.Add("grupo", Oracle.ManagedDataAccess.Client.OracleDbType.Varchar2).Value = grupo.Substring(0, grupo.IndexOf(" - ")) + "%";
 
                         using (var dataReader = comm.ExecuteReader())
                         {
@@ -1904,7 +1904,7 @@ namespace DashBoard
 
                         comm.Parameters.Add("datainicial", Oracle.ManagedDataAccess.Client.OracleDbType.Date).Value = ((DateTime)dtpStartDate.EditValue).Date.AddYears(-1);
                         comm.Parameters.Add("datafinal", Oracle.ManagedDataAccess.Client.OracleDbType.Date).Value = ((DateTime)dtpEndDate.EditValue).Date.AddYears(-1);
-                        comm.Parameters.Add("grupo", Oracle.ManagedDataAccess.Client.OracleDbType.Varchar2).Value = grupo.Substring(0, 1) + "%";
+                        comm.Parameters.Add("grupo", Oracle.ManagedDataAccess.Client.OracleDbType.Varchar2).Value = grupo.Substring(0, grupo.IndexOf(" - ")) + "%";
 
                         using (var dataReader = comm.ExecuteReader())
                         {
