@@ -310,14 +310,15 @@ namespace DashBoard
                             faixaDataTable = new DataTable();
                             faixaDataTable.Columns.Add("argumento", typeof(string));
                             faixaDataTable.Columns.Add("valor", typeof(decimal));
-                            // Column 0 of the row is TMER_UNIDADE_FK_PK, so the band totals start
-                            // at index 1. Only indexes 1 to 5 are read here, which gives five
-                            // chart points.
+                            // Column 0 of the row is TMER_UNIDADE_FK_PK, so the seven band totals
+                            // are at indexes 1 to 7, in the order of the all-units chart.
                             faixaDataTable.Rows.Add(new object[] { "Até 10", dt.Rows[0][1] });
                             faixaDataTable.Rows.Add(new object[] { "20", dt.Rows[0][2] });
                             faixaDataTable.Rows.Add(new object[] { "30", dt.Rows[0][3] });
                             faixaDataTable.Rows.Add(new object[] { "40", dt.Rows[0][4] });
-                            faixaDataTable.Rows.Add(new object[] { "Acima 50", dt.Rows[0][5] });
+                            faixaDataTable.Rows.Add(new object[] { "50", dt.Rows[0][5] });
+                            faixaDataTable.Rows.Add(new object[] { "80", dt.Rows[0][6] });
+                            faixaDataTable.Rows.Add(new object[] { "Acima 100", dt.Rows[0][7] });
                             chartControlVendaPorFaixa.Series[0].DataSource = faixaDataTable;
                         }
                         else
