@@ -322,8 +322,10 @@ namespace DashBoard
                 System.Drawing.Color atualColor = chartControlVendas.PaletteRepository[chartControlVendas.PaletteName][chartControlVendas.Series.IndexOf(this.chartControlVendas.Series["Atual"])].Color;
             }
 
-            // The X value is expected in the form "hora-dia". A value without a '-' makes index 1
-            // throw.
+            // The X value is expected in the form "hora-dia", as in the comparative view. The daily
+            // view's argument is a date with no '-', and no detail form opens for it.
+            if (!xValue.Contains("-"))
+                return;
             string dia = xValue.Split('-')[1];
             string hora = xValue.Split('-')[0];
 
