@@ -45,6 +45,14 @@ namespace DashBoard.Tests
             Tela.Espera();
         }
 
+        // Primeira e última linha em que o ponto desenhado responde a CalcHitInfo, na coluna em que Ponto o acha.
+        static int[] Alturas(ChartControl grafico, SeriesPoint ponto)
+        {
+            int x = Ponto(grafico, p => p == ponto).X;
+            var ys = Enumerable.Range(0, grafico.Height).Where(y => grafico.CalcHitInfo(x, y).SeriesPoint == ponto).ToList();
+            return new[] { ys.Min(), ys.Max() };
+        }
+
         static string[] Titulos(frmHome frm, string grafico) { return C<ChartControl>(frm, grafico).Titles.Select(t => t.Text).ToArray(); }
 
         static Dictionary<string, double> Pontos(Series s) { return s.Points.ToDictionary(p => p.Argument, p => p.Values[0]); }
@@ -158,6 +166,16 @@ namespace DashBoard.Tests
                     Sem(() => comparativo.IsOn = true);
                     Assert.Equal(new[] { "Atual", (hoje.Year - 1).ToString(), "Meta", "BigMeta", "Projecao" }, grafico.Series.Where(s => s.Visible).Select(s => s.Name));
                     Assert.Equal((double)mes[3], Pontos(grafico.Series["Atual"])["03 - Loja Feira de Santana"], 6);
+                    // A projeção (razão perto de 1) fica no eixo da direita: a altura sobre o zero é proporcional a ela.
+                    var alturas = grafico.Series["Projecao"].Points.Select(p =>
+                    {
+                        var marcador = Alturas(grafico, p);
+                        int zero = Alturas(grafico, grafico.Series["Atual"].Points.Single(a => a.Argument == p.Argument))[1];
+                        return (zero - (marcador[0] + marcador[1]) / 2.0) / p.Values[0];
+                    }).ToList();
+                    Assert.Equal(3, alturas.Count);
+                    Assert.All(alturas, h => Assert.InRange(h, 40, double.MaxValue));
+                    Assert.InRange(alturas.Max() / alturas.Min(), 1, 1.05);
                     Assert.Equal("Total Vendas - " + hoje.ToString("MMMM", new CultureInfo("pt-BR")), Titulos(frm, "chartControlVendas").Single());
                 }
             }
@@ -177,7 +195,7 @@ namespace DashBoard.Tests
                 Assert.StartsWith("Loja Salvador - Meta: ", C<LabelControl>(frm, "labelControl11").Text);
                 decimal faixa = (decimal)Tela.Proton(@"SELECT SUM(I.TPED_VALOR_TOTAL_ITEM) FROM TPED_PEDIDO_VENDA_ITEM I JOIN TPED_PEDIDO_VENDA P ON P.TPED_NUMERO_PEDIDO_PK = I.TPED_NUMERO_PEDIDO_FK_PK
                     WHERE P.TPED_UNIDADE_FK_PK = 2 AND P.TPED_DATA_EMISSAO = TRUNC(SYSDATE) AND P.TPED_STATUS_PEDIDO = 'MA' AND P.TPED_NATUREZA_MOVIMENTACAO = 'VM' AND I.TPED_PRECO_VENDA > 44 AND I.TPED_PRECO_VENDA <= 55").Rows[0][0];
-                Assert.Equal((double)faixa, C<ChartControl>(frm, "chartControlVendaPorFaixa").Series[0].Points.Last().Values[0], 6);
+                Assert.Equal((double)faixa, C<ChartControl>(frm, "chartControlVendaPorFaixa").Series[0].Points[4].Values[0], 6);
 
                 Sem(() => C<ToggleSwitch>(frm, "toggleSwitchAgrupaamento").IsOn = true);
                 Assert.Equal(new[] { "Vendas por horário" }, Titulos(frm, "chartControlHorarios"));
@@ -224,7 +242,7 @@ namespace DashBoard.Tests
                 string grupo = grafico.Series[0].Points[0].Argument;
                 Sem(() => DuploClique(grafico, Ponto(grafico, p => p.Argument == grupo)));
                 Assert.Equal("SubGrupo - " + grupo, Titulos(frm, "chartControlRkgGrupo").Single());
-                Assert.All(grafico.Series[0].Points, p => Assert.Matches(@"^\d{5} - ", p.Argument));
+                Assert.All(grafico.Series[0].Points, p => Assert.Matches("^" + grupo.Substring(0, 3) + @"\d{2} - ", p.Argument));
                 Assert.True(voltar.Visible);
                 Assert.False(combo.Visible);
                 Sem(() => Levanta(voltar, "OnClick", EventArgs.Empty));
@@ -238,6 +256,7 @@ namespace DashBoard.Tests
                 Sem(() => DuploClique(grafico, Ponto(grafico, p => p.Argument == grupo)));
                 Assert.Equal(new[] { "SubGrupo - " + grupo, "Loja FSA" }, Titulos(frm, "chartControlRkgGrupo"));
                 Assert.NotEmpty(grafico.Series[0].Points);
+                Assert.All(grafico.Series[0].Points, p => Assert.StartsWith(grupo.Substring(0, 3), p.Argument));
                 Sem(() => Levanta(voltar, "OnClick", EventArgs.Empty));
                 Assert.Equal(new[] { "Top 10 - Grupos Mercadorias", "Loja FSA" }, Titulos(frm, "chartControlRkgGrupo"));
             }
@@ -315,8 +334,9 @@ namespace DashBoard.Tests
                 Foca(frm, 3);
                 serie = C<ChartControl>(frm, "chartControlVendaPorFaixa").Series[0];
                 Assert.Equal(new[] { "Por Faixa de Preços", "Loja FSA" }, Titulos(frm, "chartControlVendaPorFaixa"));
-                Assert.Equal(5, serie.Points.Count);
-                Assert.Equal(itens.Where(x => x.Loja == 3 && x.Preco <= 11).Sum(x => x.Valor), serie.Points[0].Values[0], 6);
+                Assert.Equal(new[] { "Até 10", "20", "30", "40", "50", "80", "Acima 100" }, serie.Points.Select(p => p.Argument));
+                for (int i = 0; i < 7; i++)
+                    Assert.Equal(itens.Where(x => x.Loja == 3 && x.Preco > limites[i] && x.Preco <= limites[i + 1]).Sum(x => x.Valor), serie.Points[i].Values[0], 6);
             }
         }
 
@@ -325,6 +345,24 @@ namespace DashBoard.Tests
         {
             using (var frm = Abre())
             {
+                // Depois do início e da animação, a tela mostra os medidores como eles se desenham com os valores (fora as bordas suavizadas).
+                Tela.Espera(1000);
+                foreach (var medidor in new[] { "gaugeControlMetaIndividual", "gaugeControlMetaGrupal" }.Select(n => C<Control>(frm, n)))
+                    using (var tela = new Bitmap(medidor.Width, medidor.Height))
+                    using (var desenho = new Bitmap(medidor.Width, medidor.Height))
+                    {
+                        using (var g = Graphics.FromImage(tela)) g.CopyFromScreen(medidor.PointToScreen(Point.Empty), Point.Empty, medidor.Size);
+                        medidor.DrawToBitmap(desenho, new Rectangle(Point.Empty, medidor.Size));
+                        int diferentes = 0;
+                        for (int x = 0; x < medidor.Width; x++)
+                            for (int y = 0; y < medidor.Height; y++)
+                            {
+                                Color a = tela.GetPixel(x, y), b = desenho.GetPixel(x, y);
+                                if (Math.Abs(a.R - b.R) + Math.Abs(a.G - b.G) + Math.Abs(a.B - b.B) > 200) diferentes++;
+                            }
+                        Assert.True(diferentes < medidor.Width * medidor.Height / 200, medidor.Name + ": " + diferentes + " pixels diferentes");
+                    }
+
                 Foca(frm, 2);
                 var hoje = DateTime.Today;
                 var inicio = new DateTime(hoje.Year, hoje.Month, 1);
@@ -481,6 +519,12 @@ namespace DashBoard.Tests
                     Assert.Equal("Loja Salvador", serie.Name);
                     Assert.Equal((double)Liquido(DateTime.Today, DateTime.Today)[2], serie.Points.Single().Values[0], 6);
                 }
+
+                // Na visão diária (uma linha por loja) o argumento é uma data: nada abre e o programa segue.
+                Sem(() => C<ToggleSwitch>(frm, "toggleSwitchComparativo").IsOn = false);
+                ponto = Ponto(grafico, p => p.Argument == DateTime.Today.ToString("dd/MM"));
+                Tela.Mensagens(() => DuploClique(grafico, ponto));
+                Assert.Empty(Application.OpenForms.OfType<frmDashVarejo>());
             }
         }
 
