@@ -400,10 +400,7 @@ namespace DashBoard
                             else
                             {
                                 dataInicio = new DateTime(dateEditMeta.DateTime.Year, dateEditMeta.DateTime.Month, 1).AddYears(-2);
-                                // For the two-years-back case the range ends one day before the
-                                // month's last day, so the final day of that month is left out of
-                                // the calendar and the sales filter.
-                                dataFim = dataInicio.AddMonths(1).AddDays(-2);
+                                dataFim = dataInicio.AddMonths(1).AddDays(-1);
                             }
                             string _unidade = string.Empty;
                             // The unit code is the text after the first colon in the checkbox

@@ -248,7 +248,8 @@ namespace DashBoard.Tests
                 Tela.Controle<RadioButton>(frm, "chkTotal2Anos").Checked = true;
                 Tela.Controle<SimpleButton>(frm, "btnCarregaHistorico").PerformClick();
                 var sugestao = Tela.Controle<GridView>(frm, "gridViewSugestao");
-                Assert.Equal(DateTime.DaysInMonth(mes.Year - 2, mes.Month) - 1, sugestao.RowCount);
+                Assert.Equal(DateTime.DaysInMonth(mes.Year - 2, mes.Month), sugestao.RowCount);
+                Assert.Equal(vendas2Anos, Enumerable.Range(0, sugestao.RowCount).Sum(h => (decimal)sugestao.GetRowCellValue(h, "TOTAL_DO_DIA")));
                 Assert.InRange((decimal)sugestao.Columns["PERCENTUAL_DO_DIA"].Summary[0].SummaryValue, 0.99m, 1.01m);
                 Assert.Equal(sugestao.RowCount, Tela.Controle<ChartControl>(frm, "chartControlHistorico").Series["Meta"].Points.Count);
 
