@@ -26,7 +26,7 @@ namespace DevExpress.XtraGrid
     {
         public const int InvalidRowHandle = int.MinValue;
 
-        internal readonly DataGridView grade = new DataGridView();
+        internal readonly DataGridView grade = new Grade();
         internal readonly Rodape rodape;
         object fonte;
         BaseView principal;
@@ -95,6 +95,17 @@ namespace DevExpress.XtraGrid
 
         public void BeginInit() { }
         public void EndInit() { }
+
+        // Com o editor da célula aberto, a roda do mouse que sobe dele é só do editor: a grade não rola
+        // (rolar fecharia o editor).
+        class Grade : DataGridView
+        {
+            protected override void OnMouseWheel(MouseEventArgs e)
+            {
+                var v = ((GridControl)Parent).Vista;
+                if (v == null || v.ActiveEditor == null) base.OnMouseWheel(e);
+            }
+        }
 
         internal class Rodape : Control
         {

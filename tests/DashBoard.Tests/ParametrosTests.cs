@@ -253,15 +253,23 @@ namespace DashBoard.Tests
                 Assert.InRange((decimal)sugestao.Columns["PERCENTUAL_DO_DIA"].Summary[0].SummaryValue, 0.99m, 1.01m);
                 Assert.Equal(sugestao.RowCount, Tela.Controle<ChartControl>(frm, "chartControlHistorico").Series["Meta"].Points.Count);
 
-                // A roda do mouse sobre o peso em edição soma 0,001 e redesenha o gráfico da meta.
+                // Um dente da roda do mouse sobre o peso em edição (o WM_MOUSEWHEEL que o Mono entrega ao
+                // controle com o foco) tira 0,001 uma só vez e redesenha o gráfico da meta; a grade, com
+                // mais linhas do que mostra, não rola nem fecha o editor.
+                var grade = pesos.GridControl.Controls.OfType<DataGridView>().Single();
+                Assert.True(grade.DisplayedRowCount(false) < grade.RowCount);
                 pesos.FocusedRowHandle = 2;
                 pesos.FocusedColumn = pesos.Columns["MTA_PESO"];
                 pesos.ShowEditor();
                 Tela.Espera(100);
                 var editor = pesos.ActiveEditor;
-                typeof(Control).GetMethod("OnMouseWheel", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(editor, new object[] { new MouseEventArgs(MouseButtons.None, 0, 5, 5, 120) });
-                Assert.Equal((peso + 0.001m).ToString("0.###"), editor.Text);
-                Assert.Equal((double)(peso + 0.001m), grafico.Points[2].Values[0]);
+                Action<Control> rodaParaBaixo = c => typeof(Control).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(c, new object[] { Message.Create(c.Handle, 0x20A, (IntPtr)(-120 << 16), IntPtr.Zero) });
+                rodaParaBaixo(editor.Controls[0]);
+                Assert.Same(editor, pesos.ActiveEditor);
+                Assert.Equal(0, grade.VerticalScrollingOffset);
+                Assert.Equal((peso - 0.001m).ToString("0.###"), editor.Text);
+                Assert.Equal((double)(peso - 0.001m), grafico.Points[2].Values[0]);
 
                 // Um peso zero fica destacado na grade.
                 editor.Text = "0";
@@ -269,6 +277,10 @@ namespace DashBoard.Tests
                 pesos.FocusedRowHandle = 5;
                 Assert.Equal(Color.LightSalmon, Fundo(pesos, 2));
                 Assert.NotEqual(Color.LightSalmon, Fundo(pesos, 3));
+
+                // Sem editor aberto, a roda rola a grade.
+                rodaParaBaixo(grade);
+                Assert.NotEqual(0, grade.VerticalScrollingOffset);
             }
         }
 
