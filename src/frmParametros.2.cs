@@ -106,11 +106,10 @@ namespace DashBoard
                     // leads to INSERT; any other value updates the row with that id.
                     if (codSelecionado == 0)
                     {
-                        // The insert leaves out conexaoLocal, so new rows take the table's default
-                        // for it. The editor's connection toggle is never saved by either
-                        // statement.
-                        sql = $@"INSERT INTO conexoes_proton(nome, empresa, hostLocal, hostRemoto, porta, sid, user, pass, ativo, codUnidade) 
-                                                VALUES (@nome, @empresa, @hostLocal, @hostRemoto, @porta, @sid, @user, @pass, @ativo, @codUnidade)";
+                        // conexaoLocal is saved as the text "True"/"False", the form the grid and the
+                        // connection check read back.
+                        sql = $@"INSERT INTO conexoes_proton(nome, empresa, hostLocal, hostRemoto, porta, sid, user, pass, ativo, codUnidade, conexaoLocal) 
+                                                VALUES (@nome, @empresa, @hostLocal, @hostRemoto, @porta, @sid, @user, @pass, @ativo, @codUnidade, @conexaoLocal)";
 
                         using (MySqlCommand _insert = new MySqlCommand(sql, _conn))
                         {
@@ -124,8 +123,9 @@ namespace DashBoard
                             _insert.Parameters.AddWithValue("@pass", txtPass.EditValue);
                             _insert.Parameters.AddWithValue("@ativo", toggleSwitchStatus.EditValue);
                             _insert.Parameters.AddWithValue("@codUnidade", txtCodUnidade.EditValue);
-                            // A MySQL error is shown here but not rethrown, so the code below
-                            // still shows the success message and reloads the data.
+                            _insert.Parameters.AddWithValue("@conexaoLocal", toggleSwitchConexao.IsOn.ToString());
+                            // A MySQL error is shown and the save stops there, without the success
+                            // message or the reload, so the typed values stay in the editors.
                             try
                             {
                                 _conn.Open();
@@ -137,12 +137,13 @@ namespace DashBoard
                                 if (splashScreenManager1.IsSplashFormVisible)
                                     splashScreenManager1.CloseWaitForm();
                                 XtraMessageBox.Show(ex.Message);
+                                return;
                             }
                         }
                     }
                     else
                     {
-                        sql = $@"UPDATE conexoes_proton SET nome = @nome, empresa = @empresa, hostLocal = @hostLocal, hostRemoto = @hostRemoto, porta = @porta, sid = @sid, user = @user, pass = @pass, ativo = @ativo, codUnidade = @codUnidade   
+                        sql = $@"UPDATE conexoes_proton SET nome = @nome, empresa = @empresa, hostLocal = @hostLocal, hostRemoto = @hostRemoto, porta = @porta, sid = @sid, user = @user, pass = @pass, ativo = @ativo, codUnidade = @codUnidade, conexaoLocal = @conexaoLocal   
                                                 WHERE id = @id";
                         using (MySqlCommand _update = new MySqlCommand(sql, _conn))
                         {
@@ -157,6 +158,7 @@ namespace DashBoard
                             _update.Parameters.AddWithValue("@pass", txtPass.EditValue);
                             _update.Parameters.AddWithValue("@ativo", toggleSwitchStatus.EditValue);
                             _update.Parameters.AddWithValue("@codUnidade", txtCodUnidade.EditValue);
+                            _update.Parameters.AddWithValue("@conexaoLocal", toggleSwitchConexao.IsOn.ToString());
                             try
                             {
                                 _conn.Open();
@@ -168,6 +170,7 @@ namespace DashBoard
                                 if (splashScreenManager1.IsSplashFormVisible)
                                     splashScreenManager1.CloseWaitForm();
                                 XtraMessageBox.Show(ex.Message);
+                                return;
                             }
                         }
                     }
@@ -285,6 +288,7 @@ namespace DashBoard
                                         if (splashScreenManager1.IsSplashFormVisible)
                                             splashScreenManager1.CloseWaitForm();
                                         XtraMessageBox.Show(ex.Message);
+                                        return;
                                     }
                                 }
                             }
@@ -326,15 +330,15 @@ namespace DashBoard
                                         if (splashScreenManager1.IsSplashFormVisible)
                                             splashScreenManager1.CloseWaitForm();
                                         XtraMessageBox.Show(ex.Message);
+                                        return;
                                     }
                                 }
                             }
                         }
                     }
                 }
-                // This success message is shown after the loop even when some rows failed to
-                // connect or failed to update, because those errors are caught per row and the
-                // loop continues.
+                // A row that fails to connect is saved as inactive and the loop goes on; a
+                // failed update in the cloud stops the check before this success message.
                 this.Cursor = Cursors.Default;
                 if (splashScreenManager1.IsSplashFormVisible)
                     splashScreenManager1.CloseWaitForm();
@@ -359,11 +363,13 @@ namespace DashBoard
 
         /// <summary>
         /// Clears the goal controls and reloads goals for the month picked, passed as MM/yyyy text;
-        /// a null date would throw on the cast here.
+        /// with no month picked there is nothing to load.
         /// </summary>
         private void checkButton5_CheckedChanged(object sender, EventArgs e)
         {
             limpaControlesMeta();
+            if (dateEditMeta.EditValue == null)
+                return;
             atualizaMetas(((DateTime)dateEditMeta.EditValue).ToString("MM/yyyy"));
         }
 
