@@ -194,6 +194,11 @@ namespace DashBoard
                     {
                         string query = "";
 
+                        // A gravação do usuário e das suas unidades vai numa transação: um erro em
+                        // qualquer passo sai sem o Commit e o fechamento da conexão desfaz tudo.
+                        conn.Open();
+                        OracleTransaction transacao = conn.BeginTransaction();
+
                         if (usuCodSelecionado == 0)
                         {
                             query = @"INSERT INTO DBAUSER.BIG_USUARIOS (USU_USUARIO_FK_PK, USU_ADMIN, USU_SENHA, USU_DIRETORIA) 
@@ -213,7 +218,7 @@ namespace DashBoard
 
                                     int result = cmd.ExecuteNonQuery();
                                 }
-                                catch (MySqlException ex)
+                                catch (OracleException ex)
                                 {
                                     this.Cursor = Cursors.Default; // Restaura o cursor
 
@@ -221,6 +226,7 @@ namespace DashBoard
                                     if (this.splashScreenManager1.IsSplashFormVisible)
                                         this.splashScreenManager1.CloseWaitForm();
                                     XtraMessageBox.Show(ex.Message);
+                                    return;
                                 }
                             }
 
@@ -237,7 +243,7 @@ namespace DashBoard
                                     cmdDelete.Parameters.Add(":USU_USUARIO_FK_PK", this.txtUsuCodigo.Text);
                                     cmdDelete.ExecuteNonQuery();
                                 }
-                                catch (MySqlException ex)
+                                catch (OracleException ex)
                                 {
                                     this.Cursor = Cursors.Default; // Restaura o cursor
 
@@ -245,6 +251,7 @@ namespace DashBoard
                                     if (this.splashScreenManager1.IsSplashFormVisible)
                                         this.splashScreenManager1.CloseWaitForm();
                                     XtraMessageBox.Show(ex.Message);
+                                    return;
                                 }
                             }
 
@@ -286,6 +293,7 @@ namespace DashBoard
                                     if (this.splashScreenManager1.IsSplashFormVisible)
                                         this.splashScreenManager1.CloseWaitForm();
                                     XtraMessageBox.Show(ex.Message);
+                                    return;
                                 }
                             }
                         }
@@ -348,6 +356,7 @@ namespace DashBoard
                                     if (this.splashScreenManager1.IsSplashFormVisible)
                                         this.splashScreenManager1.CloseWaitForm();
                                     XtraMessageBox.Show("Erro ao atualizar usuário: " + ex.Message);
+                                    return;
                                 }
                             }
 
@@ -364,7 +373,7 @@ namespace DashBoard
                                     cmdDelete.Parameters.Add(":USU_USUARIO_FK_PK", this.txtUsuCodigo.Text);
                                     cmdDelete.ExecuteNonQuery();
                                 }
-                                catch (MySqlException ex)
+                                catch (OracleException ex)
                                 {
                                     this.Cursor = Cursors.Default; // Restaura o cursor
 
@@ -372,6 +381,7 @@ namespace DashBoard
                                     if (this.splashScreenManager1.IsSplashFormVisible)
                                         this.splashScreenManager1.CloseWaitForm();
                                     XtraMessageBox.Show(ex.Message);
+                                    return;
                                 }
                             }
 
@@ -413,10 +423,13 @@ namespace DashBoard
                                     if (this.splashScreenManager1.IsSplashFormVisible)
                                         this.splashScreenManager1.CloseWaitForm();
                                     XtraMessageBox.Show(ex.Message);
+                                    return;
                                 }
                             }
                             #endregion
                         }
+
+                        transacao.Commit();
                     }
 
                     this.Cursor = Cursors.Default; // Restaura o cursor
@@ -586,7 +599,7 @@ namespace DashBoard
 
                                         int result = cmd.ExecuteNonQuery();
                                     }
-                                    catch (MySqlException ex)
+                                    catch (OracleException ex)
                                     {
                                         this.Cursor = Cursors.Default; // Restaura o cursor
 
@@ -594,6 +607,7 @@ namespace DashBoard
                                         if (this.splashScreenManager1.IsSplashFormVisible)
                                             this.splashScreenManager1.CloseWaitForm();
                                         XtraMessageBox.Show(ex.Message);
+                                        return;
                                     }
                                 }
 
@@ -611,7 +625,7 @@ namespace DashBoard
 
                                         cmd.ExecuteNonQuery();
                                     }
-                                    catch (MySqlException ex)
+                                    catch (OracleException ex)
                                     {
                                         this.Cursor = Cursors.Default; // Restaura o cursor
 
@@ -619,6 +633,7 @@ namespace DashBoard
                                         if (this.splashScreenManager1.IsSplashFormVisible)
                                             this.splashScreenManager1.CloseWaitForm();
                                         XtraMessageBox.Show(ex.Message);
+                                        return;
                                     }
                                 }
                             }
@@ -630,6 +645,7 @@ namespace DashBoard
                                 if (this.splashScreenManager1.IsSplashFormVisible)
                                     this.splashScreenManager1.CloseWaitForm();
                                 XtraMessageBox.Show("Um usuário precisa estar selecionado!", "Erro");
+                                return;
                             }
 
                         }
@@ -648,16 +664,15 @@ namespace DashBoard
                         btnNovo.Checked = false;
 
                     }
-                    else
-                    {
-                        this.Cursor = Cursors.Default; // Restaura o cursor
+                }
+                else
+                {
+                    this.Cursor = Cursors.Default; // Restaura o cursor
 
-                        // Fecha qualquer SplashScreen aberto
-                        if (this.splashScreenManager1.IsSplashFormVisible)
-                            this.splashScreenManager1.CloseWaitForm();
-                        XtraMessageBox.Show("Você precisa informar um usuário Próton válido", "Erro", MessageBoxButtons.OK);
-                    }
-
+                    // Fecha qualquer SplashScreen aberto
+                    if (this.splashScreenManager1.IsSplashFormVisible)
+                        this.splashScreenManager1.CloseWaitForm();
+                    XtraMessageBox.Show("Você precisa informar um usuário Próton válido", "Erro", MessageBoxButtons.OK);
                 }
 
             }

@@ -54,7 +54,9 @@ namespace Oracle.ManagedDataAccess.Client
         }
 
         public override void ChangeDatabase(string databaseName) => throw new NotSupportedException();
-        protected override DbTransaction BeginDbTransaction(IsolationLevel isolationLevel) => throw new NotSupportedException();
+        // Como no ODP.NET, os comandos da conexão entram sozinhos na transação aberta nela.
+        public new OracleTransaction BeginTransaction() => new OracleTransaction(this, Pg.BeginTransaction());
+        protected override DbTransaction BeginDbTransaction(IsolationLevel isolationLevel) => BeginTransaction();
         protected override DbCommand CreateDbCommand() => new OracleCommand(null, this);
 
         // "Data Source=(DESCRIPTION=(ADDRESS=(PROTOCOL=TCP)(HOST=h)(PORT=p))(CONNECT_DATA=(SERVICE_NAME=s)));User Id=u;Password=pw",
@@ -79,6 +81,23 @@ namespace Oracle.ManagedDataAccess.Client
                 pg.Port = porta;
             return pg.ConnectionString;
         }
+    }
+
+    public sealed class OracleTransaction : DbTransaction
+    {
+        private readonly OracleConnection conexao;
+        private readonly NpgsqlTransaction pg;
+
+        internal OracleTransaction(OracleConnection conexao, NpgsqlTransaction pg)
+        {
+            this.conexao = conexao;
+            this.pg = pg;
+        }
+
+        public override IsolationLevel IsolationLevel => pg.IsolationLevel;
+        protected override DbConnection DbConnection => conexao;
+        public override void Commit() => pg.Commit();
+        public override void Rollback() => pg.Rollback();
     }
 
     public sealed class OracleException : DbException
