@@ -68,9 +68,9 @@ namespace DashBoard
 
             var peso = view.GetRowCellValue(e.RowHandle, "MTA_PESO");
 
-            // A null weight is left unstyled. Convert.ToDecimal throws on DBNull or on text that
-            // is not a number.
-            if (peso != null && Convert.ToDecimal(peso) == 0m)
+            // A null or database-null weight is left unstyled. Convert.ToDecimal throws on text
+            // that is not a number.
+            if (peso != null && peso != DBNull.Value && Convert.ToDecimal(peso) == 0m)
             {
                 e.Appearance.BackColor = Color.LightSalmon;
                 e.Appearance.ForeColor = Color.White;
@@ -183,14 +183,14 @@ namespace DashBoard
                         CarregarCheckouts();
                         btnNovo.Checked = false;
                     }
-                    else
-                    {
-                 
-                        Cursor = Cursors.Default;
-                        if (splashScreenManager1.IsSplashFormVisible) splashScreenManager1.CloseWaitForm();
-                        XtraMessageBox.Show("Você precisa informar um checkout válido", "Erro", MessageBoxButtons.OK);
-                        return;
-                    }
+                }
+                else
+                {
+             
+                    Cursor = Cursors.Default;
+                    if (splashScreenManager1.IsSplashFormVisible) splashScreenManager1.CloseWaitForm();
+                    XtraMessageBox.Show("Você precisa informar um checkout válido", "Erro", MessageBoxButtons.OK);
+                    return;
                 }
             }
             catch (Exception ex)
@@ -326,7 +326,7 @@ namespace DashBoard
                                     Cursor = Cursors.Default;
                                     if (splashScreenManager1.IsSplashFormVisible) splashScreenManager1.CloseWaitForm();
                                     XtraMessageBox.Show("Erro ao atualizar checkout: " + ex.Message);
-                                   
+                                    return;
                                 }
                             }
                         }
