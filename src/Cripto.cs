@@ -32,10 +32,10 @@ namespace DashBoard
             }
         }
 
-        // Método público para obter a connection string, após descriptografar
+        // Método público para obter a connection string: a seção protegida é lida já descriptografada
+        // em memória, sem gravar o arquivo config aberto.
         public static string GetConnectionString()
         {
-            Descriptrografar();
             string connection = ConfigurationManager.ConnectionStrings["OracleProton"].ConnectionString;
             Criptrografar();
             return connection;

@@ -53,8 +53,8 @@ namespace DashBoard.Relatorios
             // folder, so it depends on how the program was started.
             using (SQLiteConnection conn = new SQLiteConnection(@"Data Source=" + Directory.GetCurrentDirectory() + banco))
             {
-                // If the fill fails, dtParametros stays empty and checaConexes then loops over
-                // nothing.
+                // If the fill fails, the error is shown and dtParametros stays empty, so
+                // checaConexes then loops over nothing.
                 dtParametros = new DataTable();
                 conn.Open();
                 // Rows are filtered by codUnidade. checaConexes later reads the columns id, nome,
@@ -66,9 +66,9 @@ namespace DashBoard.Relatorios
                 {
                     da3.Fill(dtParametros);
                 }
-                catch
+                catch (Exception ex)
                 {
-
+                    XtraMessageBox.Show(ex.Message);
                 }
             }
 
