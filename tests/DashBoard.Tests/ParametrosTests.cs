@@ -95,14 +95,25 @@ namespace DashBoard.Tests
                     Campo(frm, "txtPorta").Text = "5432";
                     foreach (var campo in new[] { "txtSID", "txtUser", "txtPass" }) Campo(frm, campo).Text = "proton";
                     Campo(frm, "txtCodUnidade").Text = "2";
+                    Tela.Controle<ToggleSwitch>(frm, "toggleSwitchConexao").IsOn = false;
+                    // A nuvem recusa a porta longa demais: só o erro, nada gravado e o editor como estava.
+                    Campo(frm, "txtPorta").Text = "54320000000";
+                    Assert.DoesNotContain("Dados salvos com sucesso!", Clica(frm, "btnSalvar"));
+                    Assert.Equal(0, Nuvem("SELECT * FROM conexoes_proton WHERE id > @p0", ultimo).Rows.Count);
+                    Assert.Equal("Teste", nome.Text);
+                    Campo(frm, "txtPorta").Text = "5432";
                     Assert.Equal(new[] { "Dados salvos com sucesso!" }, Clica(frm, "btnSalvar"));
                     var nova = Nuvem("SELECT * FROM conexoes_proton WHERE id > @p0", ultimo).Rows.Cast<DataRow>().Single();
-                    Assert.Equal(new object[] { "Teste", "5432", "2", true }, new[] { nova["nome"], nova["porta"], nova["codUnidade"], nova["ativo"] });
+                    Assert.Equal(new object[] { "Teste", "5432", "2", true, "False" }, new[] { nova["nome"], nova["porta"], nova["codUnidade"], nova["ativo"], nova["conexaoLocal"] });
                     Assert.Equal(3, view.RowCount);
 
                     Foca(view, "id", nova["id"]);
                     Assert.Equal("Teste", nome.Text);
                     nome.Text = "Teste alterado";
+                    Campo(frm, "txtPorta").Text = "54320000000";
+                    Assert.DoesNotContain("Dados salvos com sucesso!", Clica(frm, "btnSalvar"));
+                    Assert.Equal("Teste alterado", nome.Text);
+                    Campo(frm, "txtPorta").Text = "5432";
                     Clica(frm, "btnSalvar");
                     Assert.Equal("Teste alterado", Nuvem("SELECT nome FROM conexoes_proton WHERE id = @p0", nova["id"]).Rows[0][0]);
                     Assert.Equal(3, view.RowCount);
@@ -181,8 +192,9 @@ namespace DashBoard.Tests
                     Foca(view, "CHE_DESCRICAO", "CHECKOUT TESTE");
                     Campo(frm, "txbCxPDV").Text = "abc";
                     var mensagens = Clica(frm, "btnCxSalvar");
-                    Assert.StartsWith("Erro ao atualizar checkout: ", mensagens[0]);
+                    Assert.StartsWith("Erro ao atualizar checkout: ", Assert.Single(mensagens));
                     Assert.Equal(8m, teste()["CHE_PDV_FK_PK"]);
+                    Campo(frm, "txbCxPDV").Text = "8";
 
                     // Outra sessão renomeia o checkout selecionado: a alteração não acha a linha.
                     Foca(view, "CHE_DESCRICAO", "CHECKOUT TESTE");
@@ -218,6 +230,10 @@ namespace DashBoard.Tests
                 Tela.Controle<DateEdit>(frm, "dateEditMeta").EditValue = DateTime.Today.AddYears(-3);
                 Tela.Controle<SimpleButton>(frm, "btnSelecionaMesMeta").PerformClick();
                 Assert.Equal(0, view.RowCount);
+
+                // Sem mês escolhido não há o que carregar.
+                Tela.Controle<DateEdit>(frm, "dateEditMeta").EditValue = null;
+                Tela.Controle<SimpleButton>(frm, "btnSelecionaMesMeta").PerformClick();
             }
         }
 
@@ -277,6 +293,9 @@ namespace DashBoard.Tests
                 pesos.FocusedRowHandle = 5;
                 Assert.Equal(Color.LightSalmon, Fundo(pesos, 2));
                 Assert.NotEqual(Color.LightSalmon, Fundo(pesos, 3));
+                // Um peso nulo no banco fica sem destaque.
+                pesos.SetRowCellValue(4, "MTA_PESO", DBNull.Value);
+                Assert.NotEqual(Color.LightSalmon, Fundo(pesos, 4));
 
                 // Sem editor aberto, a roda rola a grade.
                 rodaParaBaixo(grade);
@@ -317,6 +336,11 @@ namespace DashBoard.Tests
 
                     Foca(view, "USU_USUARIO_FK_PK", 3);
                     Assert.Equal("1, 3", lojas.Text);
+                    // Uma loja que não é número: só o erro, e as lojas gravadas ficam como estavam.
+                    lojas.Text = "2, x";
+                    Assert.DoesNotContain("Dados salvos com sucesso!", Clica(frm, "btnUsuSalvar"));
+                    Assert.Equal(new object[] { 1m, 3m }, usuario3("BIG_USUARIOS_ACESSOS").Rows.Cast<DataRow>().Select(r => r[1]));
+                    Foca(view, "USU_USUARIO_FK_PK", 3);
                     lojas.Text = "2";
                     admin.IsOn = true;
                     Clica(frm, "btnUsuSalvar");
