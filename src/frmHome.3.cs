@@ -95,11 +95,11 @@ namespace DashBoard
             // valued at current average cost. Example: net cost 270,000 gives 3,000 per day; stock
             // worth 90,000 gives DDE 30.00. The divisor is always 90, whatever the length of the
             // range. NVL makes a unit with no returns subtract 0 instead of turning the result
-            // into null. Stock excludes the listed merchandise groups, but the sales side does not
-            // filter them.
+            // into null. A daily cost that rounds to 0 gives a null DDE. Stock excludes the listed
+            // merchandise groups, but the sales side does not filter them.
             string SQLVendMedia90Dias_Post30Oct = @"SELECT
 	                            UND,
-	                            ROUND( ESTQ_ATUAL / CUSTO_DIV_POR_90, 2 ) AS DDE 
+	                            ROUND( ESTQ_ATUAL / NULLIF( CUSTO_DIV_POR_90, 0 ), 2 ) AS DDE 
                             FROM
 	                            (
 	                            SELECT
@@ -237,12 +237,13 @@ namespace DashBoard
             string strUnd = string.Join(",", unidadesCD.Select((u, i) => ":und" + i));
 
             // The outer SELECT takes unit 1's stock value and divides it by the sum of each unit's
-            // CUSTO_DIV_POR_90, rounded to 2 places. Only the DDE_CD scalar is read.
+            // CUSTO_DIV_POR_90, rounded to 2 places; a sum of 0 gives null. Only the DDE_CD scalar
+            // is read.
             string sql = @"SELECT
 	                            ROUND(SUM( TMER_ESTOQUE.TMER_CUSTO_MEDIO_REAL * TMER_ESTOQUE.TMER_ESTOQUE_TOTAL ) /
                             (
                             SELECT
-	                            SUM (CUSTO_DIV_POR_90) AS MEDIA_VEND_DIA_10CIA
+	                            NULLIF( SUM (CUSTO_DIV_POR_90), 0 ) AS MEDIA_VEND_DIA_10CIA
                             FROM
 	                            (
 	                            SELECT
@@ -269,7 +270,7 @@ namespace DashBoard
 					                            AND TMOV_EXTRA.TMOV_NATUREZA_MOVIMENTACAO = 'DC' 
 					                            AND TMOV_ESTADO_MOVIMENTACAO = 'CL' 
 					                            AND TMOV_APENAS_IMPRESSAO = 'N' 
-					                            AND TMOV_EXTRA.TMOV_DATA_DOCUMENTO BETWEEN '29/09/2025' AND '29/12/2025' 
+					                            AND TMOV_EXTRA.TMOV_DATA_DOCUMENTO BETWEEN :dataInicio AND :dataFim 
 					                            ),
 				                            0 
 			                            ) 

@@ -26,13 +26,13 @@ namespace DashBoard
             string unidades = string.Join(",", unidadesAtivas.Where(u => u != "2" && u != "3" && u != "4" && int.TryParse(u, out _)));
             // Per unit, the daily cost is (sales cost minus the cost of 'DC' return movements) /
             // 90, rounded to 2 places. These daily costs are summed over units, and unit 1's stock
-            // value (average cost × quantity) is divided by that sum. Example: stock 900,000 and
-            // daily costs of 12,000 + 18,000 = 30,000 give 30.00 days.
+            // value (average cost × quantity) is divided by that sum; a sum of 0 gives null.
+            // Example: stock 900,000 and daily costs of 12,000 + 18,000 = 30,000 give 30.00 days.
             string sqlDdeGrupal = $@"SELECT
 	                            ROUND(SUM( TMER_ESTOQUE.TMER_CUSTO_MEDIO_REAL * TMER_ESTOQUE.TMER_ESTOQUE_TOTAL ) /
                             (
                             SELECT
-	                            SUM (CUSTO_DIV_POR_90) AS MEDIA_VEND_DIA_10CIA
+	                            NULLIF( SUM (CUSTO_DIV_POR_90), 0 ) AS MEDIA_VEND_DIA_10CIA
                             FROM
 	                            (
 	                            SELECT
@@ -59,7 +59,7 @@ namespace DashBoard
 						                            AND TMOV_EXTRA.TMOV_NATUREZA_MOVIMENTACAO = 'DC' 
 						                            AND TMOV_ESTADO_MOVIMENTACAO = 'CL' 
 						                            AND TMOV_APENAS_IMPRESSAO = 'N' 
-						                            AND TMOV_EXTRA.TMOV_DATA_DOCUMENTO BETWEEN '29/09/2025' AND '29/12/2025' 
+						                            AND TMOV_EXTRA.TMOV_DATA_DOCUMENTO BETWEEN :datainicial AND :datafinal 
 					                            ),
 					                            0 
 				                            ) 
