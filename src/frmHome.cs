@@ -367,9 +367,9 @@ namespace DashBoard
         }
 
         /// <summary>
-        /// Returns "" when there is no matching row, and callers treat "" as "no trade name". This
-        /// expects an open connection from the caller and does not close it. GetString throws if
-        /// TUND_FANTASIA is NULL.
+        /// Returns "" when there is no matching row or TUND_FANTASIA is NULL, and callers treat ""
+        /// as "no trade name". This expects an open connection from the caller and does not close
+        /// it.
         /// </summary>
         private string BuscarNomeFantasia(OracleConnection conn, string unidade)
 
@@ -386,7 +386,7 @@ namespace DashBoard
                 {
                     if (reader.Read())
                     {
-                        nomeFantasia = reader.GetString(0);
+                        nomeFantasia = reader.IsDBNull(0) ? "" : reader.GetString(0);
                     }
                 }
             }
