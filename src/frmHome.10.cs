@@ -139,15 +139,15 @@ namespace DashBoard
                             // T1 returns the month's summed targets, T2 the chain total for the
                             // active stores and T3 the selected store; both sales figures are open
                             // orders plus history minus closed 'DC' movements in the same date
-                            // range. CROSS JOIN with the single-row T1 and T2 leaves one row, or
-                            // no row when the store has no sales.
+                            // range. CROSS JOIN with the single-row T1 and T2 and LEFT JOIN with T3
+                            // leave one row; a store with no sales gets 0.
                             cmd.CommandText = @"SELECT
 	                                                                    T1.SOMA_META AS META_GRUPAL,
 	                                                                    T1.SOMA_BIG_META AS BIG_META_GRUPAL,
 	                                                                    T2.SOMA_VALOR AS VALOR_GRUPAL,
 	                                                                    T2.SOMA_QTD AS QTD_GRUPAL,
-	                                                                    T3.VALOR,
-	                                                                    T3.QTD
+	                                                                    NVL( T3.VALOR, 0 ) AS VALOR,
+	                                                                    NVL( T3.QTD, 0 ) AS QTD
                                                                     FROM
 	                                                                    ( SELECT SUM( BIG_METAS.MTA_META ) AS SOMA_META, SUM( BIG_METAS.MTA_BIG_META ) AS SOMA_BIG_META FROM DBAUSER.BIG_METAS WHERE BIG_METAS.MTA_MES_ANO = :datainicial ) T1 
                                                                     CROSS	JOIN (
@@ -210,7 +210,7 @@ namespace DashBoard
 			                                                                    2 
 		                                                                    ) 
 	                                                                    ) T2
-	                                                                    CROSS	JOIN (
+	                                                                    LEFT JOIN (
 	                                                                    SELECT
 		                                                                    TPED_UNIDADE_FK_PK,
 		                                                                    SUM( TPED_VALOR_TOTAL_PEDIDO ) - NVL(
@@ -265,7 +265,7 @@ namespace DashBoard
 	                                                                    ORDER BY
 		                                                                    1,
 		                                                                    2 
-	                                                                    ) T3";
+	                                                                    ) T3 ON 1 = 1";
 
                             cmd.Parameters.Clear();
                             for (int i = 0; i < unidadesAtivas.Count; i++)

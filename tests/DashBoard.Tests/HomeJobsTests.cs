@@ -386,6 +386,11 @@ namespace DashBoard.Tests
                 Assert.Equal(somaBig.ToString("C"), C<LabelControl>(frm, "lblBigMeta").Text);
                 Assert.Equal(hoje.ToString("MM/yyyy"), C<LabelControl>(frm, "labelControl17").Text);
                 Assert.Equal(hoje.ToString("MM/yyyy"), C<LabelControl>(frm, "labelControl18").Text);
+
+                // Uma loja sem vendas no mês (código 9): o medidor da rede segue com o total das lojas, o dela vai a zero.
+                Sem(() => Tela.Chama(frm, "atualizaMeta", "9"));
+                Assert.Equal((float)mes.Values.Sum(), linha.Value);
+                Assert.Equal(0f, arco.Value);
             }
         }
 
