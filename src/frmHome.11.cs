@@ -569,7 +569,8 @@ namespace DashBoard
             List<int> unidadesNova = new List<int>();
             if (nomeloja == "welsanix")
             {
-                unidadesInt.Remove(5);
+                unidadesNova.AddRange(unidadesInt);
+                unidadesNova.Remove(5);
             }
             else
             {

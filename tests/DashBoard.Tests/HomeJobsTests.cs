@@ -178,6 +178,11 @@ namespace DashBoard.Tests
                     Assert.InRange(alturas.Max() / alturas.Min(), 1, 1.05);
                     Assert.Equal("Total Vendas - " + hoje.ToString("MMMM", new CultureInfo("pt-BR")), Titulos(frm, "chartControlVendas").Single());
                 }
+
+                // Na rede "welsanix" o comparativo deixa de fora só a loja 5 (que não há aqui).
+                typeof(frmHome).GetField("nomeloja", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(frm, "welsanix");
+                Sem(() => comparativo.IsOn = false);
+                Assert.Equal(semana, Resumo(frm, "Vendas"));
             }
         }
 
