@@ -354,9 +354,10 @@ namespace DashBoard
                         btnEsteMes.PerformClick();
 
                     // counter is counted in timer ticks: 5 minutes gives 300, so a reload comes
-                    // every 300 ticks. int.Parse throws on text that is not a whole number, and
-                    // nothing here catches it.
-                    counter = int.Parse(txtMinutos.Text) * 60;
+                    // every 300 ticks. Text that is not a whole number (txtMinutos_EditValueChanged
+                    // has already shown its error) restarts from the starting 10 minutes.
+                    int minutos;
+                    counter = (int.TryParse(txtMinutos.Text, out minutos) ? minutos : 10) * 60;
                 }
             }
         }

@@ -529,6 +529,13 @@ namespace DashBoard.Tests
                 Assert.Equal(DateTime.Today.AddDays(-7), C<DateEdit>(frm, "dtpStartDate").DateTime);
                 Assert.True(C<CheckButton>(frm, "btn7Dias").Checked);
                 Assert.False(minutos.Visible);
+
+                // A contagem acaba com texto que não é número: recarrega e recomeça dos 10 minutos, sem erro.
+                ligado.IsOn = true;
+                Tela.Mensagens(() => minutos.EditValue = "dez");
+                Sem(() => Tela.Espera(1100));
+                ligado.IsOn = false;
+                Assert.InRange(Tela.Controle<int>(frm, "counter"), 590, 600);
             }
         }
 
