@@ -93,9 +93,9 @@ namespace DashBoard
             // The caption must not be empty, or str[0] throws on the first tick.
             string str = barStaticItem5.Caption;
             char letter = str[0];
-            // TrimStart removes every leading copy of the character, not only one. A run of equal
-            // leading characters is therefore reduced to a single copy appended at the end.
-            str = str.TrimStart(letter);
+            // Only the first character moves to the end, so the caption keeps its length even when
+            // it starts with a run of equal characters such as padding spaces.
+            str = str.Substring(1);
             str += letter;
             barStaticItem5.Caption = str;
         }

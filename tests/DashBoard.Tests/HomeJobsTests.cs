@@ -551,6 +551,11 @@ namespace DashBoard.Tests
                 Assert.Equal(antes.Length, aviso.Caption.Length);
                 Assert.Contains(aviso.Caption, antes + antes);
                 Assert.Contains("Vendas dos PDVs não integradas não serão contabilizadas.", aviso.Caption + aviso.Caption);
+
+                // Um aviso com espaços à frente roda com o mesmo tamanho.
+                aviso.Caption = "   Aviso";
+                Tela.Espera(C<Timer>(frm, "timer2").Interval * 2);
+                Assert.Equal(8, aviso.Caption.Length);
             }
         }
 
