@@ -229,15 +229,15 @@ namespace DashBoard
                         comando.BindByName = true;
                         comando.Connection = connection;
 
-                        // Each active unit gets its own bind variable, :und0, :und1, and so on.
+                        // Each unit passed in gets its own bind variable, :und0, :und1, and so on.
                         // The names are joined into the IN lists below. With three units the list
                         // is ":und0,:und1,:und2". With no units the IN list is empty, and Oracle
                         // rejects the statement, which lands in the catch.
                         List<string> parametrosUnidades = new List<string>();
-                        for (int i = 0; i < unidadesAtivas.Count; i++)
+                        for (int i = 0; i < unidade.Count; i++)
                         {
                             parametrosUnidades.Add(":und" + i);
-                            comando.Parameters.Add("und" + i, OracleDbType.Varchar2).Value = unidadesAtivas[i];
+                            comando.Parameters.Add("und" + i, OracleDbType.Int32).Value = unidade[i];
                         }
                         string listaUnidades = string.Join(",", parametrosUnidades);
 
@@ -245,9 +245,10 @@ namespace DashBoard
                         // summed. Cost is quantity times TMER_CUSTO_MEDIO_REAL, with stock rows
                         // matched on the same unit. Returned value and cost from TMOV_EXTRA with
                         // nature 'DC' are then subtracted, defaulting to 0 when there are none.
-                        // The outer LUCRO is VALOR minus CUSTO after those subtractions.
+                        // The outer LUCRO is VALOR minus CUSTO after those subtractions, and the
+                        // outer RENTABILIDADE is that LUCRO / VALOR (null when VALOR is 0).
                         comando.CommandText = @"SELECT 
-                                                     UND, TUND_FANTASIA, QntMerc, VALOR, CUSTO, VALOR-CUSTO AS LUCRO, RENTABILIDADE 
+                                                     UND, TUND_FANTASIA, QntMerc, VALOR, CUSTO, VALOR-CUSTO AS LUCRO, ROUND( ( VALOR-CUSTO ) / NULLIF( VALOR, 0 ), 4 ) AS RENTABILIDADE 
                                                     FROM
                                                     (
                                                     SELECT
@@ -288,7 +289,7 @@ namespace DashBoard
                                                       0 
                                                      ) AS CUSTO,
                                                      LUCRO,
-                                                     ROUND( LUCRO / VALOR, 4 ) AS RENTABILIDADE 
+                                                     ROUND( LUCRO / NULLIF( VALOR, 0 ), 4 ) AS RENTABILIDADE 
                                                     FROM
                                                      (
                                                      SELECT
@@ -349,7 +350,7 @@ namespace DashBoard
                                                      QNT,
                                                      CUSTO,
                                                      LUCRO,
-                                                     ROUND( LUCRO / VALOR, 4 ) 
+                                                     ROUND( LUCRO / NULLIF( VALOR, 0 ), 4 ) 
                                                      )
                                                     ORDER BY 1";
 

@@ -58,11 +58,11 @@ namespace DashBoard {
                         // UNION ALL, then grouped again by UND so each unit gets one row. Closed
                         // 'DC' movements that are not print-only, dated within the range, are
                         // subtracted from VALOR and CUSTO for that unit. NVL turns "no returns"
-                        // into 0. RENTABILIDADE is LUCRO / VALOR rounded to 4 places; for example,
-                        // LUCRO 250 and VALOR 1000 give 0.25. Rows are ordered by the first
-                        // column, UND.
+                        // into 0. RENTABILIDADE is LUCRO / VALOR after those subtractions, rounded
+                        // to 4 places (null when VALOR is 0); for example, LUCRO 250 and VALOR 1000
+                        // give 0.25. Rows are ordered by the first column, UND.
                         cmd.CommandText = $@"SELECT 
-                                                     UND, TUND_FANTASIA, QntMerc, VALOR, CUSTO, VALOR-CUSTO AS LUCRO, RENTABILIDADE
+                                                     UND, TUND_FANTASIA, QntMerc, VALOR, CUSTO, VALOR-CUSTO AS LUCRO, ROUND( ( VALOR-CUSTO ) / NULLIF( VALOR, 0 ), 4 ) AS RENTABILIDADE
                                                     FROM
                                                     (
                                                     SELECT
@@ -103,7 +103,7 @@ namespace DashBoard {
                                                       0 
                                                      ) AS CUSTO,
                                                      LUCRO,
-                                                     ROUND( LUCRO / VALOR, 4 ) AS RENTABILIDADE 
+                                                     ROUND( LUCRO / NULLIF( VALOR, 0 ), 4 ) AS RENTABILIDADE 
                                                     FROM
                                                      (
                                                      SELECT
@@ -164,7 +164,7 @@ namespace DashBoard {
                                                      QNT,
                                                      CUSTO,
                                                      LUCRO,
-                                                     ROUND( LUCRO / VALOR, 4 ) 
+                                                     ROUND( LUCRO / NULLIF( VALOR, 0 ), 4 ) 
                                                      )
                                                     ORDER BY 1";
 
@@ -193,20 +193,20 @@ namespace DashBoard {
                         chartControlRentabilidade.Series[0].DataSource = table;
 
                         // Each loaded row maps to one chart point by index. Each point's argument
-                        // is replaced with the label from Conexao.getUnidades. The two try blocks
-                        // are separate, so a failure on one series still lets the other series be
-                        // relabelled.
+                        // is replaced with the label Conexao.getUnidades gives for that row's UND.
+                        // The two try blocks are separate, so a failure on one series still lets
+                        // the other series be relabelled.
                         for (int i = 0; i < table.Rows.Count; i++)
                         {
 
                             try
                             {
-                                chartControlRentabilidade.Series[0].Points[i].Argument = Conexao.getUnidades(unidade, nomeloja);
+                                chartControlRentabilidade.Series[0].Points[i].Argument = Conexao.getUnidades(Convert.ToInt32(table.Rows[i]["UND"]), nomeloja);
                             }
                             catch { }
                             try
                             {
-                                chartControlRentabilidade.Series[1].Points[i].Argument = Conexao.getUnidades(unidade, nomeloja);
+                                chartControlRentabilidade.Series[1].Points[i].Argument = Conexao.getUnidades(Convert.ToInt32(table.Rows[i]["UND"]), nomeloja);
                             }
                             catch { }
                         }

@@ -322,6 +322,25 @@ namespace DashBoard.Tests
         }
 
         [Fact]
+        public void MargemPorLojaSemAsDevolucoesDasLojasPedidasComONomeDeCadaUma()
+        {
+            using (var frm = Abre())
+            {
+                // Em 30 dias há devoluções: a margem é o lucro sobre a venda já sem elas, como nas colunas ao lado.
+                Sem(() => C<CheckButton>(frm, "btn30Dias").PerformClick());
+                Action margemLiquida = () => Assert.All(((DataTable)C<DevExpress.XtraGrid.GridControl>(frm, "gridControlResumo").DataSource).Rows.Cast<DataRow>(), r =>
+                    Assert.Equal(Math.Round(Convert.ToDecimal(r["LUCRO"]) / Convert.ToDecimal(r["VALOR"]), 4, MidpointRounding.AwayFromZero), Convert.ToDecimal(r["RENTABILIDADE"])));
+                margemLiquida();
+                var grafico = C<ChartControl>(frm, "chartControlRentabilidade");
+                Sem(() => Chama(frm, "rentabilidade", new List<int> { 2 }));
+                Assert.Equal(new[] { "Loja Salvador" }, grafico.Series[0].Points.Select(p => p.Argument));
+                Sem(() => Chama(frm, "rentabilidade", 2));
+                Assert.Equal(new[] { "Loja Matriz", "Loja Salvador", "Loja FSA" }, grafico.Series[0].Points.Select(p => p.Argument));
+                margemLiquida();
+            }
+        }
+
+        [Fact]
         public void VendasPorFaixaDePrecoDeTodasAsLojasEDeUma()
         {
             using (var frm = Abre())
