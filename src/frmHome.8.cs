@@ -72,14 +72,15 @@ namespace DashBoard
                             chartControlRentabilidade.Titles.Clear();
                             chartControlRentabilidade.Titles.AddRange(new DevExpress.XtraCharts.ChartTitle[] { chartTitle1 });
                             // Margin is total profit divided by total net value, rounded to 4
-                            // places. For example, net value 1000 and profit 250 give 0.25.
+                            // places. For example, net value 1000 and profit 250 give 0.25. A
+                            // supplier whose net value is 0 gets a null margin, listed last.
                             // Current orders and historical orders are summed separately. UNION
                             // ALL keeps a supplier's row from both sources, and the outer GROUP BY
                             // then adds the two together before the ratio is taken, so the ratio
                             // covers both periods as a whole.
                             cmd.CommandText = $@"SELECT 
 	                                                    TMER_FORNECEDOR_PRINCIPAL_FK || ' - ' || TFOR_NOME_RAZAO AS FORNECEDOR,
-	                                                    ROUND( LUCRO / VALOR, 4 ) AS RENTABILIDADE  
+	                                                    ROUND( LUCRO / NULLIF( VALOR, 0 ), 4 ) AS RENTABILIDADE  
 	                                                    FROM
 	                                                    (
                                                         SELECT
@@ -135,7 +136,7 @@ namespace DashBoard
 	                                                        TMER_FORNECEDOR_PRINCIPAL_FK,
 	                                                        TFOR_NOME_RAZAO
                                                         ORDER BY
-	                                                        ROUND( LUCRO / VALOR, 4 ) DESC
+	                                                        ROUND( LUCRO / NULLIF( VALOR, 0 ), 4 ) DESC NULLS LAST
                                                     	    ) {cmbRentabilidadeText}";
                         }
                         else
@@ -152,7 +153,7 @@ namespace DashBoard
                             // views consistent.
                             cmd.CommandText = $@"SELECT 
 	                                                    TMER_FORNECEDOR_PRINCIPAL_FK || ' - ' || TFOR_NOME_RAZAO AS FORNECEDOR,
-	                                                    ROUND( LUCRO / VALOR, 4 ) AS RENTABILIDADE  
+	                                                    ROUND( LUCRO / NULLIF( VALOR, 0 ), 4 ) AS RENTABILIDADE  
 	                                                    FROM
 	                                                    (
                                                         SELECT
@@ -208,7 +209,7 @@ namespace DashBoard
 	                                                        TMER_FORNECEDOR_PRINCIPAL_FK,
 	                                                        TFOR_NOME_RAZAO
                                                         ORDER BY
-	                                                        ROUND( LUCRO / VALOR, 4 ) DESC
+	                                                        ROUND( LUCRO / NULLIF( VALOR, 0 ), 4 ) DESC NULLS LAST
                                                     	    ) {cmbRentabilidadeText}";
                             // The branch code comes from the first column of the focused summary
                             // row, and the chart title comes from the second. This parameter is

@@ -318,6 +318,14 @@ namespace DashBoard.Tests
                     Assert.True(itens.RowCount > 0);
                     Assert.All(Enumerable.Range(0, itens.RowCount), i => Assert.Contains(Convert.ToDecimal(itens.GetRowCellValue(i, "CODIGO")), produtos));
                 });
+
+                // Um brinde (valor zero) é toda a venda do fornecedor no dia: o gráfico carrega, com a margem dele em branco.
+                ComPedido(new DateTime(2001, 1, 1), 0.001m, 0, () =>
+                {
+                    C<DateEdit>(frm, "dtpStartDate").EditValue = C<DateEdit>(frm, "dtpEndDate").EditValue = new DateTime(2001, 1, 1);
+                    Sem(() => Tela.Chama(frm, "rentabilidadePorFornecedor"));
+                    Assert.True(double.IsNaN(grafico.Series[0].Points.Single().Values[0]));
+                });
             }
         }
 
