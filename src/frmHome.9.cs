@@ -45,8 +45,8 @@ namespace DashBoard
                     // The inner query totals TPED_VALOR_TOTAL_ITEM per unit into seven price
                     // bands. Each band's lower edge is exclusive and its upper edge inclusive. For
                     // example, a price of 11.00 goes to RS10, 11.01 goes to RS20, 60 goes to RS80
-                    // and 110 goes to RS100. A price above 110 matches no band and is left out of
-                    // every total. The first branch reads TPED_HISTORICO_VENDA_ITEM and the second
+                    // and 110 goes to RS100. The last band has no upper edge: 150 also goes to
+                    // RS100. The first branch reads TPED_HISTORICO_VENDA_ITEM and the second
                     // reads TPED_PEDIDO_VENDA_ITEM. UNION ALL keeps both rows for a unit, even
                     // identical ones, and the outer GROUP BY adds them into one row per unit. The
                     // WHERE tests on the joined tables drop any item whose joined row is missing,
@@ -72,7 +72,7 @@ namespace DashBoard
                                                     "SUM( CASE WHEN TPED_HISTORICO_VENDA_ITEM.TPED_PRECO_VENDA > 33 AND TPED_HISTORICO_VENDA_ITEM.TPED_PRECO_VENDA <= 44 THEN TPED_HISTORICO_VENDA_ITEM.TPED_VALOR_TOTAL_ITEM ELSE 0 END ) AS RS40,\r\n		" +
                                                     "SUM( CASE WHEN TPED_HISTORICO_VENDA_ITEM.TPED_PRECO_VENDA > 44 AND TPED_HISTORICO_VENDA_ITEM.TPED_PRECO_VENDA <= 55 THEN TPED_HISTORICO_VENDA_ITEM.TPED_VALOR_TOTAL_ITEM ELSE 0 END ) AS RS50,\r\n		" +
                                                     "SUM( CASE WHEN TPED_HISTORICO_VENDA_ITEM.TPED_PRECO_VENDA > 55 AND TPED_HISTORICO_VENDA_ITEM.TPED_PRECO_VENDA <= 88 THEN TPED_HISTORICO_VENDA_ITEM.TPED_VALOR_TOTAL_ITEM ELSE 0 END ) AS RS80,\r\n		" +
-                                                    "SUM( CASE WHEN TPED_HISTORICO_VENDA_ITEM.TPED_PRECO_VENDA > 88 AND TPED_HISTORICO_VENDA_ITEM.TPED_PRECO_VENDA <= 110 THEN TPED_HISTORICO_VENDA_ITEM.TPED_VALOR_TOTAL_ITEM ELSE 0 END ) AS RS100\r\n		" +
+                                                    "SUM( CASE WHEN TPED_HISTORICO_VENDA_ITEM.TPED_PRECO_VENDA > 88 THEN TPED_HISTORICO_VENDA_ITEM.TPED_VALOR_TOTAL_ITEM ELSE 0 END ) AS RS100\r\n		" +
                                                     "--,	SUM( CASE WHEN TPED_HISTORICO_VENDA_ITEM.TPED_PRECO_VENDA > 110 THEN TPED_HISTORICO_VENDA_ITEM.TPED_VALOR_TOTAL_ITEM ELSE 0 END ) AS ACIMA_RS110\r\n	" +
                                                     "FROM\r\n		" +
                                                     "TPED_HISTORICO_VENDA_ITEM\r\n		" +
@@ -98,7 +98,7 @@ namespace DashBoard
                                                     "SUM( CASE WHEN TPED_PEDIDO_VENDA_ITEM.TPED_PRECO_VENDA > 33 AND TPED_PEDIDO_VENDA_ITEM.TPED_PRECO_VENDA <= 44 THEN TPED_PEDIDO_VENDA_ITEM.TPED_VALOR_TOTAL_ITEM ELSE 0 END ) AS RS40,\r\n		" +
                                                     "SUM( CASE WHEN TPED_PEDIDO_VENDA_ITEM.TPED_PRECO_VENDA > 44 AND TPED_PEDIDO_VENDA_ITEM.TPED_PRECO_VENDA <= 55 THEN TPED_PEDIDO_VENDA_ITEM.TPED_VALOR_TOTAL_ITEM ELSE 0 END ) AS RS50,\r\n		" +
                                                     "SUM( CASE WHEN TPED_PEDIDO_VENDA_ITEM.TPED_PRECO_VENDA > 55 AND TPED_PEDIDO_VENDA_ITEM.TPED_PRECO_VENDA <= 88 THEN TPED_PEDIDO_VENDA_ITEM.TPED_VALOR_TOTAL_ITEM ELSE 0 END ) AS RS80,\r\n		" +
-                                                    "SUM( CASE WHEN TPED_PEDIDO_VENDA_ITEM.TPED_PRECO_VENDA > 88 AND TPED_PEDIDO_VENDA_ITEM.TPED_PRECO_VENDA <= 110 THEN TPED_PEDIDO_VENDA_ITEM.TPED_VALOR_TOTAL_ITEM ELSE 0 END ) AS RS100\r\n		" +
+                                                    "SUM( CASE WHEN TPED_PEDIDO_VENDA_ITEM.TPED_PRECO_VENDA > 88 THEN TPED_PEDIDO_VENDA_ITEM.TPED_VALOR_TOTAL_ITEM ELSE 0 END ) AS RS100\r\n		" +
                                                     "--,	SUM( CASE WHEN TPED_PEDIDO_VENDA_ITEM.TPED_PRECO_VENDA > 110 THEN TPED_PEDIDO_VENDA_ITEM.TPED_VALOR_TOTAL_ITEM ELSE 0 END ) AS ACIMA_RS110\r\n	" +
                                                     "FROM\r\n		" +
                                                     "TPED_PEDIDO_VENDA_ITEM\r\n		" +
@@ -243,7 +243,7 @@ namespace DashBoard
                                                         "SUM( CASE WHEN TPED_HISTORICO_VENDA_ITEM.TPED_PRECO_VENDA > 33 AND TPED_HISTORICO_VENDA_ITEM.TPED_PRECO_VENDA <= 44 THEN TPED_HISTORICO_VENDA_ITEM.TPED_VALOR_TOTAL_ITEM ELSE 0 END ) AS RS40,\r\n		" +
                                                         "SUM( CASE WHEN TPED_HISTORICO_VENDA_ITEM.TPED_PRECO_VENDA > 44 AND TPED_HISTORICO_VENDA_ITEM.TPED_PRECO_VENDA <= 55 THEN TPED_HISTORICO_VENDA_ITEM.TPED_VALOR_TOTAL_ITEM ELSE 0 END ) AS RS50,\r\n		" +
                                                         "SUM( CASE WHEN TPED_HISTORICO_VENDA_ITEM.TPED_PRECO_VENDA > 55 AND TPED_HISTORICO_VENDA_ITEM.TPED_PRECO_VENDA <= 88 THEN TPED_HISTORICO_VENDA_ITEM.TPED_VALOR_TOTAL_ITEM ELSE 0 END ) AS RS80,\r\n		" +
-                                                        "SUM( CASE WHEN TPED_HISTORICO_VENDA_ITEM.TPED_PRECO_VENDA > 88 AND TPED_HISTORICO_VENDA_ITEM.TPED_PRECO_VENDA <= 110 THEN TPED_HISTORICO_VENDA_ITEM.TPED_VALOR_TOTAL_ITEM ELSE 0 END ) AS RS110\r\n		 " +
+                                                        "SUM( CASE WHEN TPED_HISTORICO_VENDA_ITEM.TPED_PRECO_VENDA > 88 THEN TPED_HISTORICO_VENDA_ITEM.TPED_VALOR_TOTAL_ITEM ELSE 0 END ) AS RS110\r\n		 " +
                                                         "--,	SUM( CASE WHEN TPED_HISTORICO_VENDA_ITEM.TPED_PRECO_VENDA > 110 THEN TPED_HISTORICO_VENDA_ITEM.TPED_VALOR_TOTAL_ITEM ELSE 0 END ) AS ACIMA_RS110\r\n	" +
                                                         "FROM\r\n		" +
                                                         "TPED_HISTORICO_VENDA_ITEM\r\n		" +
@@ -269,7 +269,7 @@ namespace DashBoard
                                                         "SUM( CASE WHEN TPED_PEDIDO_VENDA_ITEM.TPED_PRECO_VENDA > 33 AND TPED_PEDIDO_VENDA_ITEM.TPED_PRECO_VENDA <= 44 THEN TPED_PEDIDO_VENDA_ITEM.TPED_VALOR_TOTAL_ITEM ELSE 0 END ) AS RS40,\r\n		" +
                                                         "SUM( CASE WHEN TPED_PEDIDO_VENDA_ITEM.TPED_PRECO_VENDA > 44 AND TPED_PEDIDO_VENDA_ITEM.TPED_PRECO_VENDA <= 55 THEN TPED_PEDIDO_VENDA_ITEM.TPED_VALOR_TOTAL_ITEM ELSE 0 END ) AS RS50,\r\n		" +
                                                         "SUM( CASE WHEN TPED_PEDIDO_VENDA_ITEM.TPED_PRECO_VENDA > 55 AND TPED_PEDIDO_VENDA_ITEM.TPED_PRECO_VENDA <= 88 THEN TPED_PEDIDO_VENDA_ITEM.TPED_VALOR_TOTAL_ITEM ELSE 0 END ) AS RS80,\r\n		" +
-                                                        "SUM( CASE WHEN TPED_PEDIDO_VENDA_ITEM.TPED_PRECO_VENDA > 88 AND TPED_PEDIDO_VENDA_ITEM.TPED_PRECO_VENDA <= 110 THEN TPED_PEDIDO_VENDA_ITEM.TPED_VALOR_TOTAL_ITEM ELSE 0 END ) AS RS110\r\n		" +
+                                                        "SUM( CASE WHEN TPED_PEDIDO_VENDA_ITEM.TPED_PRECO_VENDA > 88 THEN TPED_PEDIDO_VENDA_ITEM.TPED_VALOR_TOTAL_ITEM ELSE 0 END ) AS RS110\r\n		" +
                                                         "--,	SUM( CASE WHEN TPED_PEDIDO_VENDA_ITEM.TPED_PRECO_VENDA > 110 THEN TPED_PEDIDO_VENDA_ITEM.TPED_VALOR_TOTAL_ITEM ELSE 0 END ) AS ACIMA_RS110\r\n	" +
                                                         "FROM\r\n		" +
                                                         "TPED_PEDIDO_VENDA_ITEM\r\n		" +

@@ -357,7 +357,7 @@ namespace DashBoard.Tests
                 var itens = Tela.Proton(@"SELECT I.TPED_PRECO_VENDA P, I.TPED_VALOR_TOTAL_ITEM V, P.TPED_UNIDADE_FK_PK U FROM TPED_PEDIDO_VENDA_ITEM I JOIN TPED_PEDIDO_VENDA P ON P.TPED_NUMERO_PEDIDO_PK = I.TPED_NUMERO_PEDIDO_FK_PK
                     WHERE P.TPED_DATA_EMISSAO = TRUNC(SYSDATE) AND P.TPED_STATUS_PEDIDO = 'MA' AND P.TPED_NATUREZA_MOVIMENTACAO = 'VM'").Rows.Cast<DataRow>()
                     .Select(r => new { Preco = (decimal)r["P"], Valor = (double)(decimal)r["V"], Loja = (decimal)r["U"] }).ToList();
-                decimal[] limites = { 0, 11, 22, 33, 44, 55, 88, 110 };
+                decimal[] limites = { 0, 11, 22, 33, 44, 55, 88, decimal.MaxValue };
                 Assert.Equal(new[] { "Até R$10", "R$20", "R$30", "R$40", "R$50", "R$80", "Acima de R$100" }, serie.Points.Select(p => p.Argument));
                 for (int i = 0; i < 7; i++)
                     Assert.Equal(itens.Where(x => x.Preco > limites[i] && x.Preco <= limites[i + 1]).Sum(x => x.Valor), serie.Points[i].Values[0], 6);
@@ -369,6 +369,16 @@ namespace DashBoard.Tests
                 Assert.Equal(new[] { "Até 10", "20", "30", "40", "50", "80", "Acima 100" }, serie.Points.Select(p => p.Argument));
                 for (int i = 0; i < 7; i++)
                     Assert.Equal(itens.Where(x => x.Loja == 3 && x.Preco > limites[i] && x.Preco <= limites[i + 1]).Sum(x => x.Valor), serie.Points[i].Values[0], 6);
+
+                // Um item de R$150 (o exemplo não passa de R$110) fica no último ponto, na loja e na rede.
+                ComPedido(new DateTime(2001, 1, 1), 1, 150, () =>
+                {
+                    C<DateEdit>(frm, "dtpStartDate").EditValue = C<DateEdit>(frm, "dtpEndDate").EditValue = new DateTime(2001, 1, 1);
+                    Sem(() => Chama(frm, "vendasPorFaixa", 1));
+                    Assert.Equal(150, serie.Points[6].Values[0]);
+                    Sem(() => Chama(frm, "vendasPorFaixa"));
+                    Assert.Equal(150, serie.Points[6].Values[0]);
+                });
             }
         }
 
