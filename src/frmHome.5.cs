@@ -118,7 +118,7 @@ namespace DashBoard
 
                         sqlCmd.Parameters.Add("datainicial", OracleDbType.Date).Value = dtpStartDate.EditValue;
                         sqlCmd.Parameters.Add("datafinal", OracleDbType.Date).Value = dtpEndDate.EditValue;
-                        sqlCmd.Parameters.Add("unidade", OracleDbType.Raw).Value =codUND;
+                        sqlCmd.Parameters.Add("unidade", OracleDbType.Int32).Value =codUND;
                         // The group code, the label's part before " - ", is sent, so LIKE :grupo || '%'
                         // matches the subgroup codes of that group. A null grupo or one without
                         // " - " throws here, and the catch block shows the message.
@@ -144,7 +144,7 @@ namespace DashBoard
                         // no DateTime, and the catch block reports it.
                         sqlCmd.Parameters.Add("datainicial", OracleDbType.Date).Value = ((DateTime)dtpStartDate.EditValue).AddYears(-1);
                         sqlCmd.Parameters.Add("datafinal", OracleDbType.Date).Value = ((DateTime)dtpEndDate.EditValue).AddYears(-1);
-                        sqlCmd.Parameters.Add("unidade", OracleDbType.Raw).Value =codUND;
+                        sqlCmd.Parameters.Add("unidade", OracleDbType.Int32).Value =codUND;
                         sqlCmd.Parameters.Add("grupo", OracleDbType.Varchar2).Value = grupo.Substring(0, grupo.IndexOf(" - "));
                         OracleDataReader reader2 = sqlCmd.ExecuteReader();
                         dataTable = new DataTable();
