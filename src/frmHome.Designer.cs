@@ -1738,7 +1738,7 @@ namespace DashBoard
                         else
                         {
                             var chartTitle1 = new DevExpress.XtraCharts.ChartTitle();
-                            chartTitle1.Text = "Top 10 - Grupos Mercadorias";
+                            chartTitle1.Text = chartTitleComparativo.Text;
 
                             var chartTitle2 = new DevExpress.XtraCharts.ChartTitle();
                             chartTitle2.Text = Conexao.getUnidades(int.Parse(gridViewResumo.GetRowCellValue(gridViewResumo.FocusedRowHandle, "Und").ToString()), nomeloja);

@@ -263,7 +263,7 @@ namespace DashBoard.Tests
                 Assert.NotEmpty(grafico.Series[0].Points);
                 Assert.All(grafico.Series[0].Points, p => Assert.StartsWith(grupo.Substring(0, 3), p.Argument));
                 Sem(() => Levanta(voltar, "OnClick", EventArgs.Empty));
-                Assert.Equal(new[] { "Top 10 - Grupos Mercadorias", "Loja FSA" }, Titulos(frm, "chartControlRkgGrupo"));
+                Assert.Equal(new[] { "Grupo Mercadorias", "Loja FSA" }, Titulos(frm, "chartControlRkgGrupo"));
             }
         }
 
