@@ -178,6 +178,11 @@ namespace DashBoard.Tests
                     Assert.InRange(alturas.Max() / alturas.Min(), 1, 1.05);
                     Assert.Equal("Total Vendas - " + hoje.ToString("MMMM", new CultureInfo("pt-BR")), Titulos(frm, "chartControlVendas").Single());
                 }
+
+                // Na rede "welsanix" o comparativo deixa de fora só a loja 5 (que não há aqui).
+                typeof(frmHome).GetField("nomeloja", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(frm, "welsanix");
+                Sem(() => comparativo.IsOn = false);
+                Assert.Equal(semana, Resumo(frm, "Vendas"));
             }
         }
 
@@ -258,7 +263,7 @@ namespace DashBoard.Tests
                 Assert.NotEmpty(grafico.Series[0].Points);
                 Assert.All(grafico.Series[0].Points, p => Assert.StartsWith(grupo.Substring(0, 3), p.Argument));
                 Sem(() => Levanta(voltar, "OnClick", EventArgs.Empty));
-                Assert.Equal(new[] { "Top 10 - Grupos Mercadorias", "Loja FSA" }, Titulos(frm, "chartControlRkgGrupo"));
+                Assert.Equal(new[] { "Grupo Mercadorias", "Loja FSA" }, Titulos(frm, "chartControlRkgGrupo"));
             }
         }
 
@@ -313,6 +318,33 @@ namespace DashBoard.Tests
                     Assert.True(itens.RowCount > 0);
                     Assert.All(Enumerable.Range(0, itens.RowCount), i => Assert.Contains(Convert.ToDecimal(itens.GetRowCellValue(i, "CODIGO")), produtos));
                 });
+
+                // Um brinde (valor zero) é toda a venda do fornecedor no dia: o gráfico carrega, com a margem dele em branco.
+                ComPedido(new DateTime(2001, 1, 1), 0.001m, 0, () =>
+                {
+                    C<DateEdit>(frm, "dtpStartDate").EditValue = C<DateEdit>(frm, "dtpEndDate").EditValue = new DateTime(2001, 1, 1);
+                    Sem(() => Tela.Chama(frm, "rentabilidadePorFornecedor"));
+                    Assert.True(double.IsNaN(grafico.Series[0].Points.Single().Values[0]));
+                });
+            }
+        }
+
+        [Fact]
+        public void MargemPorLojaSemAsDevolucoesDasLojasPedidasComONomeDeCadaUma()
+        {
+            using (var frm = Abre())
+            {
+                // Em 30 dias há devoluções: a margem é o lucro sobre a venda já sem elas, como nas colunas ao lado.
+                Sem(() => C<CheckButton>(frm, "btn30Dias").PerformClick());
+                Action margemLiquida = () => Assert.All(((DataTable)C<DevExpress.XtraGrid.GridControl>(frm, "gridControlResumo").DataSource).Rows.Cast<DataRow>(), r =>
+                    Assert.Equal(Math.Round(Convert.ToDecimal(r["LUCRO"]) / Convert.ToDecimal(r["VALOR"]), 4, MidpointRounding.AwayFromZero), Convert.ToDecimal(r["RENTABILIDADE"])));
+                margemLiquida();
+                var grafico = C<ChartControl>(frm, "chartControlRentabilidade");
+                Sem(() => Chama(frm, "rentabilidade", new List<int> { 2 }));
+                Assert.Equal(new[] { "Loja Salvador" }, grafico.Series[0].Points.Select(p => p.Argument));
+                Sem(() => Chama(frm, "rentabilidade", 2));
+                Assert.Equal(new[] { "Loja Matriz", "Loja Salvador", "Loja FSA" }, grafico.Series[0].Points.Select(p => p.Argument));
+                margemLiquida();
             }
         }
 
@@ -325,7 +357,7 @@ namespace DashBoard.Tests
                 var itens = Tela.Proton(@"SELECT I.TPED_PRECO_VENDA P, I.TPED_VALOR_TOTAL_ITEM V, P.TPED_UNIDADE_FK_PK U FROM TPED_PEDIDO_VENDA_ITEM I JOIN TPED_PEDIDO_VENDA P ON P.TPED_NUMERO_PEDIDO_PK = I.TPED_NUMERO_PEDIDO_FK_PK
                     WHERE P.TPED_DATA_EMISSAO = TRUNC(SYSDATE) AND P.TPED_STATUS_PEDIDO = 'MA' AND P.TPED_NATUREZA_MOVIMENTACAO = 'VM'").Rows.Cast<DataRow>()
                     .Select(r => new { Preco = (decimal)r["P"], Valor = (double)(decimal)r["V"], Loja = (decimal)r["U"] }).ToList();
-                decimal[] limites = { 0, 11, 22, 33, 44, 55, 88, 110 };
+                decimal[] limites = { 0, 11, 22, 33, 44, 55, 88, decimal.MaxValue };
                 Assert.Equal(new[] { "Até R$10", "R$20", "R$30", "R$40", "R$50", "R$80", "Acima de R$100" }, serie.Points.Select(p => p.Argument));
                 for (int i = 0; i < 7; i++)
                     Assert.Equal(itens.Where(x => x.Preco > limites[i] && x.Preco <= limites[i + 1]).Sum(x => x.Valor), serie.Points[i].Values[0], 6);
@@ -337,6 +369,16 @@ namespace DashBoard.Tests
                 Assert.Equal(new[] { "Até 10", "20", "30", "40", "50", "80", "Acima 100" }, serie.Points.Select(p => p.Argument));
                 for (int i = 0; i < 7; i++)
                     Assert.Equal(itens.Where(x => x.Loja == 3 && x.Preco > limites[i] && x.Preco <= limites[i + 1]).Sum(x => x.Valor), serie.Points[i].Values[0], 6);
+
+                // Um item de R$150 (o exemplo não passa de R$110) fica no último ponto, na loja e na rede.
+                ComPedido(new DateTime(2001, 1, 1), 1, 150, () =>
+                {
+                    C<DateEdit>(frm, "dtpStartDate").EditValue = C<DateEdit>(frm, "dtpEndDate").EditValue = new DateTime(2001, 1, 1);
+                    Sem(() => Chama(frm, "vendasPorFaixa", 1));
+                    Assert.Equal(150, serie.Points[6].Values[0]);
+                    Sem(() => Chama(frm, "vendasPorFaixa"));
+                    Assert.Equal(150, serie.Points[6].Values[0]);
+                });
             }
         }
 
@@ -386,6 +428,11 @@ namespace DashBoard.Tests
                 Assert.Equal(somaBig.ToString("C"), C<LabelControl>(frm, "lblBigMeta").Text);
                 Assert.Equal(hoje.ToString("MM/yyyy"), C<LabelControl>(frm, "labelControl17").Text);
                 Assert.Equal(hoje.ToString("MM/yyyy"), C<LabelControl>(frm, "labelControl18").Text);
+
+                // Uma loja sem vendas no mês (código 9): o medidor da rede segue com o total das lojas, o dela vai a zero.
+                Sem(() => Tela.Chama(frm, "atualizaMeta", "9"));
+                Assert.Equal((float)mes.Values.Sum(), linha.Value);
+                Assert.Equal(0f, arco.Value);
             }
         }
 
@@ -404,6 +451,63 @@ namespace DashBoard.Tests
                 decimal cd = decimal.Parse(C<LabelControl>(frm, "lblDdeCD").Text);
                 Assert.True(cd > 0);
                 Assert.Equal(cd.ToString(), C<LabelControl>(frm, "lblDdeGrupal").Text);
+            }
+        }
+
+        // Chama um método da tela pelos tipos dos argumentos (há sobrecargas) e devolve o resultado.
+        static object Chama(frmHome frm, string metodo, params object[] args)
+        {
+            return typeof(frmHome).GetMethod(metodo, BindingFlags.Instance | BindingFlags.NonPublic, null, args.Select(a => a.GetType()).ToArray(), null).Invoke(frm, args);
+        }
+
+        // Um pedido da loja 1 num dia de 2001 (antes dos dados de exemplo) com um item da mercadoria 1, apagado ao fim.
+        static void ComPedido(DateTime dia, decimal qtde, decimal valor, Action acao)
+        {
+            using (var con = new Oracle.ManagedDataAccess.Client.OracleConnection(Conexao.getconnString("OracleProton")))
+            {
+                con.Open();
+                Action<string, object[]> executa = (sql, valores) =>
+                {
+                    using (var cmd = new Oracle.ManagedDataAccess.Client.OracleCommand(sql, con))
+                    {
+                        foreach (var v in valores) cmd.Parameters.Add(new Oracle.ManagedDataAccess.Client.OracleParameter("p" + cmd.Parameters.Count, v));
+                        cmd.ExecuteNonQuery();
+                    }
+                };
+                executa(@"INSERT INTO TPED_HISTORICO_VENDA (TPED_UNIDADE_FK_PK, TPED_NUMERO_PEDIDO_PK, TPED_DATA_EMISSAO, TPED_HORA_EMISSAO, TPED_STATUS_PEDIDO,
+                    TPED_NATUREZA_MOVIMENTACAO, TPED_VALOR_TOTAL_PEDIDO, TPED_VALOR_LIQUIDO_PEDIDO) VALUES (1, 990000001, :p0, '10:00:00', 'MA', 'VM', :p1, :p2)", new object[] { dia, valor, valor });
+                executa(@"INSERT INTO TPED_HISTORICO_VENDA_ITEM (TPED_UNIDADE_FK_PK, TPED_NUMERO_PEDIDO_FK_PK, TPED_SEQUENCIA_PK, TPED_CODIGO_PRI_FK_PK, TPED_QTDE_PEDIDA,
+                    TPED_PRECO_VENDA, TPED_VALOR_TOTAL_ITEM, TPED_VALOR_LIQUIDO_ITEM) VALUES (1, 990000001, 1, 1, :p0, :p1, :p2, :p3)", new object[] { qtde, valor / qtde, valor, valor });
+                try { acao(); }
+                finally
+                {
+                    executa("DELETE FROM TPED_HISTORICO_VENDA_ITEM WHERE TPED_NUMERO_PEDIDO_FK_PK = 990000001", new object[0]);
+                    executa("DELETE FROM TPED_HISTORICO_VENDA WHERE TPED_NUMERO_PEDIDO_PK = 990000001", new object[0]);
+                }
+            }
+        }
+
+        [Fact]
+        public void CoberturaDeEstoqueDeUmDiaDescontaAsDevolucoesDoDiaEFicaEmBrancoSemCusto()
+        {
+            using (var frm = Abre())
+            {
+                var dia = new DateTime(2001, 1, 1);
+                // 90 unidades da mercadoria 1 e nenhuma devolução no dia: o DDE do CD é o estoque da loja 1 sobre o custo delas / 90 (o de uma).
+                ComPedido(dia, 90, 900, () =>
+                {
+                    var e = Tela.Proton("SELECT SUM(TMER_CUSTO_MEDIO_REAL * TMER_ESTOQUE_TOTAL), MAX(CASE WHEN TMER_CODIGO_PRI_FK_PK = 1 THEN TMER_CUSTO_MEDIO_REAL END) FROM TMER_ESTOQUE WHERE TMER_UNIDADE_FK_PK = 1").Rows[0];
+                    decimal esperado = Math.Round((decimal)e[0] / Math.Round((decimal)e[1], 2, MidpointRounding.AwayFromZero), 2, MidpointRounding.AwayFromZero);
+                    Assert.Equal(esperado, (decimal?)Chama(frm, "CarregarDdeCDDoBanco", dia, dia));
+                    Assert.Equal(esperado, (decimal?)Chama(frm, "CarregarDdeGrupalDoBanco", dia, dia));
+                });
+                // Um grama vendido: o custo do dia / 90 arredonda a zero e o DDE fica em branco, sem erro.
+                ComPedido(dia, 0.001m, 0, () =>
+                {
+                    Assert.Equal(DBNull.Value, ((DataTable)Chama(frm, "CarregarDDEDoBanco", dia, dia)).Select("UND = 1").Single()["DDE"]);
+                    Assert.Null(Chama(frm, "CarregarDdeCDDoBanco", dia, dia));
+                    Assert.Null(Chama(frm, "CarregarDdeGrupalDoBanco", dia, dia));
+                });
             }
         }
 
@@ -462,6 +566,13 @@ namespace DashBoard.Tests
                 Assert.Equal(DateTime.Today.AddDays(-7), C<DateEdit>(frm, "dtpStartDate").DateTime);
                 Assert.True(C<CheckButton>(frm, "btn7Dias").Checked);
                 Assert.False(minutos.Visible);
+
+                // A contagem acaba com texto que não é número: recarrega e recomeça dos 10 minutos, sem erro.
+                ligado.IsOn = true;
+                Tela.Mensagens(() => minutos.EditValue = "dez");
+                Sem(() => Tela.Espera(1100));
+                ligado.IsOn = false;
+                Assert.InRange(Tela.Controle<int>(frm, "counter"), 590, 600);
             }
         }
 
@@ -477,6 +588,11 @@ namespace DashBoard.Tests
                 Assert.Equal(antes.Length, aviso.Caption.Length);
                 Assert.Contains(aviso.Caption, antes + antes);
                 Assert.Contains("Vendas dos PDVs não integradas não serão contabilizadas.", aviso.Caption + aviso.Caption);
+
+                // Um aviso com espaços à frente roda com o mesmo tamanho.
+                aviso.Caption = "   Aviso";
+                Tela.Espera(C<Timer>(frm, "timer2").Interval * 2);
+                Assert.Equal(8, aviso.Caption.Length);
             }
         }
 
