@@ -207,8 +207,6 @@ namespace DashBoard
                                                         ORDER BY TPED_UNIDADE_FK_PK ASC";
                             comando.Parameters.Clear();
                             comando.BindByName = true;
-                            comando.Parameters.Add("datainicial", OracleDbType.Date).Value = dtpStartDate.EditValue;
-                            comando.Parameters.Add("datafinal", OracleDbType.Date).Value = dtpEndDate.EditValue;
                             comando.Parameters.Add("primeirodia", OracleDbType.Date).Value = newdate;
                             comando.Parameters.Add("ultimodia", OracleDbType.Date).Value = endDay;
                             try

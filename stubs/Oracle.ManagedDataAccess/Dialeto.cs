@@ -43,6 +43,11 @@ namespace Oracle.ManagedDataAccess.Client
                 if (k.Parametro < 0 || k.Parametro >= parametros.Count)
                     throw new OracleException("ORA-01008: not all variables bound (" + k.Texto + ")", null);
             }
+            // Por nome, como no ODP.NET, um parâmetro cujo nome não está no texto é recusado.
+            if (porNome)
+                foreach (OracleParameter p in parametros)
+                    if (!t.Any(k => k.Tipo == 'p' && OracleParameterCollection.MesmoNome(k.Texto, p.ParameterName)))
+                        throw new OracleException("ORA-01036: illegal variable name/number (" + p.ParameterName + ")", null);
 
             Sysdate(t);
             Listagg(t);
