@@ -80,6 +80,10 @@ namespace DashBoard
                 dtResumo.Columns["VendaAnoAnterior"].DataType = System.Type.GetType("System.Decimal");
                 dtResumo.Columns["CrescAnoAnterior"].DataType = System.Type.GetType("System.Decimal");
 
+                // The previous-year line of an earlier refresh goes away; barras adds it again below.
+                if (chartControlVendas.Series["comparativo"] != null)
+                    chartControlVendas.Series.Remove(chartControlVendas.Series["comparativo"]);
+
                 if (toggleSwitchComparativo.IsOn)
                 {
                     foreach (Series s in chartControlVendas.Series) s.Visible = string.IsNullOrEmpty(s.ArgumentDataMember);
@@ -696,13 +700,16 @@ namespace DashBoard
                                     {
                                         comando1.Connection = conOracle;
                                         comando1.BindByName = true;
+                                        // One placeholder per active store, as in the growth query below.
+                                        string unidadesParam = string.Join(",", unidadesAtivas.Select((valorUnidade, n) => ":unidade" + n));
 
-                                        comando1.CommandText = @"SELECT TPED_UNIDADE_FK_PK, TPED_DATA_EMISSAO AS DATA, SUM( TPED_VALOR_TOTAL_PEDIDO ) - NVL( ( SELECT SUM( TMOV_VALOR_TOTAL ) FROM TMOV_EXTRA WHERE TMOV_EXTRA.TMOV_UNIDADE_FK IN (:unidade) AND TMOV_EXTRA.TMOV_NATUREZA_MOVIMENTACAO = 'DC' AND TMOV_ESTADO_MOVIMENTACAO = 'CL'  AND TMOV_APENAS_IMPRESSAO = 'N'  AND TMOV_EXTRA.TMOV_DATA_DOCUMENTO = TPED_DATA_EMISSAO ), 0  ) AS VALOR, SUM( QTD ) AS QTD FROM  ( SELECT TPED_PEDIDO_VENDA.TPED_UNIDADE_FK_PK,TPED_PEDIDO_VENDA.TPED_DATA_EMISSAO, COUNT( TPED_PEDIDO_VENDA.TPED_NUMERO_PEDIDO_PK ) AS QTD, SUM( TPED_PEDIDO_VENDA.TPED_VALOR_TOTAL_PEDIDO ) AS TPED_VALOR_TOTAL_PEDIDO  FROM TPED_PEDIDO_VENDA WHERE TPED_PEDIDO_VENDA.TPED_UNIDADE_FK_PK IN (:unidade) AND TPED_PEDIDO_VENDA.TPED_DATA_EMISSAO BETWEEN :datainicial AND :datafinal AND  TPED_STATUS_PEDIDO = 'MA'  AND TPED_PEDIDO_VENDA.TPED_NATUREZA_MOVIMENTACAO = 'VM' GROUP BY TPED_PEDIDO_VENDA.TPED_UNIDADE_FK_PK, TPED_PEDIDO_VENDA.TPED_DATA_EMISSAO UNION ALL SELECT TPED_HISTORICO_VENDA.TPED_UNIDADE_FK_PK, TPED_HISTORICO_VENDA.TPED_DATA_EMISSAO, COUNT( TPED_HISTORICO_VENDA.TPED_NUMERO_PEDIDO_PK ) AS QTD, SUM( TPED_HISTORICO_VENDA.TPED_VALOR_TOTAL_PEDIDO ) AS TPED_VALOR_TOTAL_PEDIDO FROM TPED_HISTORICO_VENDA WHERE TPED_HISTORICO_VENDA.TPED_UNIDADE_FK_PK IN (:unidade) AND TPED_HISTORICO_VENDA.TPED_DATA_EMISSAO BETWEEN :datainicial AND :datafinal AND TPED_STATUS_PEDIDO = 'MA'  AND TPED_HISTORICO_VENDA.TPED_NATUREZA_MOVIMENTACAO = 'VM' GROUP BY TPED_HISTORICO_VENDA.TPED_UNIDADE_FK_PK, TPED_HISTORICO_VENDA.TPED_DATA_EMISSAO, TPED_UNIDADE_FK_PK) GROUP BY TPED_UNIDADE_FK_PK, TPED_DATA_EMISSAO ORDER BY 1,2";
+                                        comando1.CommandText = @"SELECT TPED_UNIDADE_FK_PK, TPED_DATA_EMISSAO AS DATA, SUM( TPED_VALOR_TOTAL_PEDIDO ) - NVL( ( SELECT SUM( TMOV_VALOR_TOTAL ) FROM TMOV_EXTRA WHERE TMOV_EXTRA.TMOV_UNIDADE_FK = TPED_UNIDADE_FK_PK AND TMOV_EXTRA.TMOV_NATUREZA_MOVIMENTACAO = 'DC' AND TMOV_ESTADO_MOVIMENTACAO = 'CL'  AND TMOV_APENAS_IMPRESSAO = 'N'  AND TMOV_EXTRA.TMOV_DATA_DOCUMENTO = TPED_DATA_EMISSAO ), 0  ) AS VALOR, SUM( QTD ) AS QTD FROM  ( SELECT TPED_PEDIDO_VENDA.TPED_UNIDADE_FK_PK,TPED_PEDIDO_VENDA.TPED_DATA_EMISSAO, COUNT( TPED_PEDIDO_VENDA.TPED_NUMERO_PEDIDO_PK ) AS QTD, SUM( TPED_PEDIDO_VENDA.TPED_VALOR_TOTAL_PEDIDO ) AS TPED_VALOR_TOTAL_PEDIDO  FROM TPED_PEDIDO_VENDA WHERE TPED_PEDIDO_VENDA.TPED_UNIDADE_FK_PK IN (" + unidadesParam + @") AND TPED_PEDIDO_VENDA.TPED_DATA_EMISSAO BETWEEN :datainicial AND :datafinal AND  TPED_STATUS_PEDIDO = 'MA'  AND TPED_PEDIDO_VENDA.TPED_NATUREZA_MOVIMENTACAO = 'VM' GROUP BY TPED_PEDIDO_VENDA.TPED_UNIDADE_FK_PK, TPED_PEDIDO_VENDA.TPED_DATA_EMISSAO UNION ALL SELECT TPED_HISTORICO_VENDA.TPED_UNIDADE_FK_PK, TPED_HISTORICO_VENDA.TPED_DATA_EMISSAO, COUNT( TPED_HISTORICO_VENDA.TPED_NUMERO_PEDIDO_PK ) AS QTD, SUM( TPED_HISTORICO_VENDA.TPED_VALOR_TOTAL_PEDIDO ) AS TPED_VALOR_TOTAL_PEDIDO FROM TPED_HISTORICO_VENDA WHERE TPED_HISTORICO_VENDA.TPED_UNIDADE_FK_PK IN (" + unidadesParam + @") AND TPED_HISTORICO_VENDA.TPED_DATA_EMISSAO BETWEEN :datainicial AND :datafinal AND TPED_STATUS_PEDIDO = 'MA'  AND TPED_HISTORICO_VENDA.TPED_NATUREZA_MOVIMENTACAO = 'VM' GROUP BY TPED_HISTORICO_VENDA.TPED_UNIDADE_FK_PK, TPED_HISTORICO_VENDA.TPED_DATA_EMISSAO, TPED_UNIDADE_FK_PK) GROUP BY TPED_UNIDADE_FK_PK, TPED_DATA_EMISSAO ORDER BY 1,2";
 
                                         comando1.Parameters.Clear();
                                         comando1.Parameters.Add("datainicial", OracleDbType.Date).Value = ((DateTime)dtpStartDate.EditValue).AddYears(-1).ToShortDateString();
                                         comando1.Parameters.Add("datafinal", OracleDbType.Date).Value = ((DateTime)dtpEndDate.EditValue).AddYears(-1).ToShortDateString();
-                                        comando1.Parameters.Add("unidade", OracleDbType.NVarchar2).Value = string.Join(",", unidadesAtivas);
+                                        for (int n = 0; n < unidadesAtivas.Count; n++)
+                                            comando1.Parameters.Add("unidade" + n, OracleDbType.Varchar2).Value = unidadesAtivas[n];
 
                                         OracleDataReader reader = comando1.ExecuteReader();
                                         DataTable vendas = new DataTable();
@@ -710,15 +717,17 @@ namespace DashBoard
                                         vendas.Load(reader);
 
                                         // The comparison line is added as a new line series under
-                                        // the name "comparativo".
+                                        // the name "comparativo", removed again at the start of the
+                                        // next refresh.
                                         chartControlVendas.Series.Add("comparativo", DevExpress.XtraCharts.ViewType.Line);
 
                                         for (int x = 0; vendas.Rows.Count > x; x++)
                                         {
-                                            // The argument is the store id (column 0) and the
-                                            // value is VALOR (column 2). The result is ordered by
-                                            // store and then by date.
-                                            chartControlVendas.Series["comparativo"].Points.Add(new DevExpress.XtraCharts.SeriesPoint(vendas.Rows[x][0], new object[] { vendas.Rows[x][2] }));
+                                            // The argument is the date (column 1) a year on, so each
+                                            // point sits on the day of the daily series it compares
+                                            // with, and the value is VALOR (column 2). The result is
+                                            // ordered by store and then by date.
+                                            chartControlVendas.Series["comparativo"].Points.Add(new DevExpress.XtraCharts.SeriesPoint(((DateTime)vendas.Rows[x][1]).AddYears(1), new object[] { vendas.Rows[x][2] }));
                                         }
                                     }
                                 }

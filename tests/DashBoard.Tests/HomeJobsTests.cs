@@ -182,6 +182,24 @@ namespace DashBoard.Tests
         }
 
         [Fact]
+        public void LinhaDoAnoAnteriorNoDiarioPorLojaSegueOsDiasDasLojas()
+        {
+            using (var frm = Abre())
+            {
+                var hoje = DateTime.Today;
+                var grafico = C<ChartControl>(frm, "chartControlVendas");
+                Sem(() => C<CheckButton>(frm, "btn7Dias").PerformClick());
+                Sem(() => C<ToggleSwitch>(frm, "toggleSwitchComparativo").IsOn = false);
+                // Nenhum botão pede a linha (barras) com o comparativo desligado: chamada direta, duas vezes.
+                for (int vez = 0; vez < 2; vez++)
+                    Sem(() => Tela.Chama(frm, "atualizadados", C<List<int>>(frm, "unidadesInt"), true));
+                var linha = grafico.Series.Where(s => s.Name == "comparativo").Single();
+                Assert.Equal(grafico.Series[0].Points.Select(p => p.Argument).OrderBy(a => a), linha.Points.Select(p => p.Argument).Distinct().OrderBy(a => a));
+                Assert.Equal((double)Liquido(hoje.AddDays(-7).AddYears(-1), hoje.AddYears(-1)).Values.Sum(), linha.Points.Sum(p => p.Values[0]), 6);
+            }
+        }
+
+        [Fact]
         public void SemAgruparOsPaineisSeguemALojaFocadaNoResumo()
         {
             using (var frm = Abre())
