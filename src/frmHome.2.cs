@@ -221,6 +221,7 @@ namespace DashBoard
                             }
                             catch (Exception ex)
                             {
+                                dt = new DataTable();
                                 if (splashScreenManager1.IsSplashFormVisible)
                                     splashScreenManager1.CloseWaitForm();
                                 DevExpress.XtraEditors.XtraMessageBox.Show(ex.Message);
@@ -362,7 +363,7 @@ namespace DashBoard
                                 string nomeLojaConfig = ConfigurationManager.AppSettings["nomeloja"];
                                 string traduzComparativo = string.Empty;
 
-                                if (DateTime.Compare(DateTime.Now, DateTime.Parse("01/04/2024")) <= 0)
+                                if (DateTime.Compare(DateTime.Now, new DateTime(2024, 4, 1)) <= 0)
                                 {
                                     if (nomeLojaConfig == "welsanix")
                                     {
@@ -706,8 +707,8 @@ namespace DashBoard
                                         comando1.CommandText = @"SELECT TPED_UNIDADE_FK_PK, TPED_DATA_EMISSAO AS DATA, SUM( TPED_VALOR_TOTAL_PEDIDO ) - NVL( ( SELECT SUM( TMOV_VALOR_TOTAL ) FROM TMOV_EXTRA WHERE TMOV_EXTRA.TMOV_UNIDADE_FK = TPED_UNIDADE_FK_PK AND TMOV_EXTRA.TMOV_NATUREZA_MOVIMENTACAO = 'DC' AND TMOV_ESTADO_MOVIMENTACAO = 'CL'  AND TMOV_APENAS_IMPRESSAO = 'N'  AND TMOV_EXTRA.TMOV_DATA_DOCUMENTO = TPED_DATA_EMISSAO ), 0  ) AS VALOR, SUM( QTD ) AS QTD FROM  ( SELECT TPED_PEDIDO_VENDA.TPED_UNIDADE_FK_PK,TPED_PEDIDO_VENDA.TPED_DATA_EMISSAO, COUNT( TPED_PEDIDO_VENDA.TPED_NUMERO_PEDIDO_PK ) AS QTD, SUM( TPED_PEDIDO_VENDA.TPED_VALOR_TOTAL_PEDIDO ) AS TPED_VALOR_TOTAL_PEDIDO  FROM TPED_PEDIDO_VENDA WHERE TPED_PEDIDO_VENDA.TPED_UNIDADE_FK_PK IN (" + unidadesParam + @") AND TPED_PEDIDO_VENDA.TPED_DATA_EMISSAO BETWEEN :datainicial AND :datafinal AND  TPED_STATUS_PEDIDO = 'MA'  AND TPED_PEDIDO_VENDA.TPED_NATUREZA_MOVIMENTACAO = 'VM' GROUP BY TPED_PEDIDO_VENDA.TPED_UNIDADE_FK_PK, TPED_PEDIDO_VENDA.TPED_DATA_EMISSAO UNION ALL SELECT TPED_HISTORICO_VENDA.TPED_UNIDADE_FK_PK, TPED_HISTORICO_VENDA.TPED_DATA_EMISSAO, COUNT( TPED_HISTORICO_VENDA.TPED_NUMERO_PEDIDO_PK ) AS QTD, SUM( TPED_HISTORICO_VENDA.TPED_VALOR_TOTAL_PEDIDO ) AS TPED_VALOR_TOTAL_PEDIDO FROM TPED_HISTORICO_VENDA WHERE TPED_HISTORICO_VENDA.TPED_UNIDADE_FK_PK IN (" + unidadesParam + @") AND TPED_HISTORICO_VENDA.TPED_DATA_EMISSAO BETWEEN :datainicial AND :datafinal AND TPED_STATUS_PEDIDO = 'MA'  AND TPED_HISTORICO_VENDA.TPED_NATUREZA_MOVIMENTACAO = 'VM' GROUP BY TPED_HISTORICO_VENDA.TPED_UNIDADE_FK_PK, TPED_HISTORICO_VENDA.TPED_DATA_EMISSAO, TPED_UNIDADE_FK_PK) GROUP BY TPED_UNIDADE_FK_PK, TPED_DATA_EMISSAO ORDER BY 1,2";
 
                                         comando1.Parameters.Clear();
-                                        comando1.Parameters.Add("datainicial", OracleDbType.Date).Value = ((DateTime)dtpStartDate.EditValue).AddYears(-1).ToShortDateString();
-                                        comando1.Parameters.Add("datafinal", OracleDbType.Date).Value = ((DateTime)dtpEndDate.EditValue).AddYears(-1).ToShortDateString();
+                                        comando1.Parameters.Add("datainicial", OracleDbType.Date).Value = ((DateTime)dtpStartDate.EditValue).AddYears(-1).Date;
+                                        comando1.Parameters.Add("datafinal", OracleDbType.Date).Value = ((DateTime)dtpEndDate.EditValue).AddYears(-1).Date;
                                         for (int n = 0; n < unidadesAtivas.Count; n++)
                                             comando1.Parameters.Add("unidade" + n, OracleDbType.Varchar2).Value = unidadesAtivas[n];
 
@@ -817,15 +818,15 @@ namespace DashBoard
                         try
                         {
                             OracleDataReader readeraux = comando.ExecuteReader();
-                            // dtResumoPeriodo is replaced only when the query succeeds. On failure
-                            // the message is shown and the loop below works on whatever the field
-                            // already held.
                             dtResumoPeriodo = new DataTable();
                             dtResumoPeriodo.Load(readeraux);
 
                         }
                         catch (Exception ex)
                         {
+                            // On failure the summary below is left empty, not filled from an
+                            // earlier refresh.
+                            dtResumoPeriodo = new DataTable();
                             this.Cursor = Cursors.Default;
                             if (splashScreenManager1.IsSplashFormVisible)
                                 splashScreenManager1.CloseWaitForm();
