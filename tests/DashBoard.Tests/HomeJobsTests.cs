@@ -358,9 +358,9 @@ namespace DashBoard.Tests
                     Assert.Equal(Math.Round(Convert.ToDecimal(r["LUCRO"]) / Convert.ToDecimal(r["VALOR"]), 4, MidpointRounding.AwayFromZero), Convert.ToDecimal(r["RENTABILIDADE"])));
                 margemLiquida();
                 var grafico = C<ChartControl>(frm, "chartControlRentabilidade");
-                Sem(() => Chama(frm, "rentabilidade", new List<int> { 2 }));
+                Sem(() => Tela.Chama(frm, "rentabilidade", new List<int> { 2 }));
                 Assert.Equal(new[] { "Loja Salvador" }, grafico.Series[0].Points.Select(p => p.Argument));
-                Sem(() => Chama(frm, "rentabilidade", 2));
+                Sem(() => Tela.Chama(frm, "rentabilidade", 2));
                 Assert.Equal(new[] { "Loja Matriz", "Loja Salvador", "Loja FSA" }, grafico.Series[0].Points.Select(p => p.Argument));
                 margemLiquida();
             }
@@ -392,9 +392,9 @@ namespace DashBoard.Tests
                 ComPedido(new DateTime(2001, 1, 1), 1, 150, () =>
                 {
                     C<DateEdit>(frm, "dtpStartDate").EditValue = C<DateEdit>(frm, "dtpEndDate").EditValue = new DateTime(2001, 1, 1);
-                    Sem(() => Chama(frm, "vendasPorFaixa", 1));
+                    Sem(() => Tela.Chama(frm, "vendasPorFaixa", 1));
                     Assert.Equal(150, serie.Points[6].Values[0]);
-                    Sem(() => Chama(frm, "vendasPorFaixa"));
+                    Sem(() => Tela.Chama(frm, "vendasPorFaixa"));
                     Assert.Equal(150, serie.Points[6].Values[0]);
                 });
             }
@@ -472,36 +472,18 @@ namespace DashBoard.Tests
             }
         }
 
-        // Chama um método da tela pelos tipos dos argumentos (há sobrecargas) e devolve o resultado.
-        static object Chama(frmHome frm, string metodo, params object[] args)
-        {
-            return typeof(frmHome).GetMethod(metodo, BindingFlags.Instance | BindingFlags.NonPublic, null, args.Select(a => a.GetType()).ToArray(), null).Invoke(frm, args);
-        }
-
         // Um pedido da loja 1 num dia de 2001 (antes dos dados de exemplo) com um item da mercadoria 1, apagado ao fim.
         static void ComPedido(DateTime dia, decimal qtde, decimal valor, Action acao)
         {
-            using (var con = new Oracle.ManagedDataAccess.Client.OracleConnection(Conexao.getconnString("OracleProton")))
+            Tela.Proton(@"INSERT INTO TPED_HISTORICO_VENDA (TPED_UNIDADE_FK_PK, TPED_NUMERO_PEDIDO_PK, TPED_DATA_EMISSAO, TPED_HORA_EMISSAO, TPED_STATUS_PEDIDO,
+                TPED_NATUREZA_MOVIMENTACAO, TPED_VALOR_TOTAL_PEDIDO, TPED_VALOR_LIQUIDO_PEDIDO) VALUES (1, 990000001, :p0, '10:00:00', 'MA', 'VM', :p1, :p2)", dia, valor, valor);
+            Tela.Proton(@"INSERT INTO TPED_HISTORICO_VENDA_ITEM (TPED_UNIDADE_FK_PK, TPED_NUMERO_PEDIDO_FK_PK, TPED_SEQUENCIA_PK, TPED_CODIGO_PRI_FK_PK, TPED_QTDE_PEDIDA,
+                TPED_PRECO_VENDA, TPED_VALOR_TOTAL_ITEM, TPED_VALOR_LIQUIDO_ITEM) VALUES (1, 990000001, 1, 1, :p0, :p1, :p2, :p3)", qtde, valor / qtde, valor, valor);
+            try { acao(); }
+            finally
             {
-                con.Open();
-                Action<string, object[]> executa = (sql, valores) =>
-                {
-                    using (var cmd = new Oracle.ManagedDataAccess.Client.OracleCommand(sql, con))
-                    {
-                        foreach (var v in valores) cmd.Parameters.Add(new Oracle.ManagedDataAccess.Client.OracleParameter("p" + cmd.Parameters.Count, v));
-                        cmd.ExecuteNonQuery();
-                    }
-                };
-                executa(@"INSERT INTO TPED_HISTORICO_VENDA (TPED_UNIDADE_FK_PK, TPED_NUMERO_PEDIDO_PK, TPED_DATA_EMISSAO, TPED_HORA_EMISSAO, TPED_STATUS_PEDIDO,
-                    TPED_NATUREZA_MOVIMENTACAO, TPED_VALOR_TOTAL_PEDIDO, TPED_VALOR_LIQUIDO_PEDIDO) VALUES (1, 990000001, :p0, '10:00:00', 'MA', 'VM', :p1, :p2)", new object[] { dia, valor, valor });
-                executa(@"INSERT INTO TPED_HISTORICO_VENDA_ITEM (TPED_UNIDADE_FK_PK, TPED_NUMERO_PEDIDO_FK_PK, TPED_SEQUENCIA_PK, TPED_CODIGO_PRI_FK_PK, TPED_QTDE_PEDIDA,
-                    TPED_PRECO_VENDA, TPED_VALOR_TOTAL_ITEM, TPED_VALOR_LIQUIDO_ITEM) VALUES (1, 990000001, 1, 1, :p0, :p1, :p2, :p3)", new object[] { qtde, valor / qtde, valor, valor });
-                try { acao(); }
-                finally
-                {
-                    executa("DELETE FROM TPED_HISTORICO_VENDA_ITEM WHERE TPED_NUMERO_PEDIDO_FK_PK = 990000001", new object[0]);
-                    executa("DELETE FROM TPED_HISTORICO_VENDA WHERE TPED_NUMERO_PEDIDO_PK = 990000001", new object[0]);
-                }
+                Tela.Proton("DELETE FROM TPED_HISTORICO_VENDA_ITEM WHERE TPED_NUMERO_PEDIDO_FK_PK = 990000001");
+                Tela.Proton("DELETE FROM TPED_HISTORICO_VENDA WHERE TPED_NUMERO_PEDIDO_PK = 990000001");
             }
         }
 
@@ -516,15 +498,15 @@ namespace DashBoard.Tests
                 {
                     var e = Tela.Proton("SELECT SUM(TMER_CUSTO_MEDIO_REAL * TMER_ESTOQUE_TOTAL), MAX(CASE WHEN TMER_CODIGO_PRI_FK_PK = 1 THEN TMER_CUSTO_MEDIO_REAL END) FROM TMER_ESTOQUE WHERE TMER_UNIDADE_FK_PK = 1").Rows[0];
                     decimal esperado = Math.Round((decimal)e[0] / Math.Round((decimal)e[1], 2, MidpointRounding.AwayFromZero), 2, MidpointRounding.AwayFromZero);
-                    Assert.Equal(esperado, (decimal?)Chama(frm, "CarregarDdeCDDoBanco", dia, dia));
-                    Assert.Equal(esperado, (decimal?)Chama(frm, "CarregarDdeGrupalDoBanco", dia, dia));
+                    Assert.Equal(esperado, (decimal?)Tela.Chama(frm, "CarregarDdeCDDoBanco", dia, dia));
+                    Assert.Equal(esperado, (decimal?)Tela.Chama(frm, "CarregarDdeGrupalDoBanco", dia, dia));
                 });
                 // Um grama vendido: o custo do dia / 90 arredonda a zero e o DDE fica em branco, sem erro.
                 ComPedido(dia, 0.001m, 0, () =>
                 {
-                    Assert.Equal(DBNull.Value, ((DataTable)Chama(frm, "CarregarDDEDoBanco", dia, dia)).Select("UND = 1").Single()["DDE"]);
-                    Assert.Null(Chama(frm, "CarregarDdeCDDoBanco", dia, dia));
-                    Assert.Null(Chama(frm, "CarregarDdeGrupalDoBanco", dia, dia));
+                    Assert.Equal(DBNull.Value, ((DataTable)Tela.Chama(frm, "CarregarDDEDoBanco", dia, dia)).Select("UND = 1").Single()["DDE"]);
+                    Assert.Null(Tela.Chama(frm, "CarregarDdeCDDoBanco", dia, dia));
+                    Assert.Null(Tela.Chama(frm, "CarregarDdeGrupalDoBanco", dia, dia));
                 });
             }
         }

@@ -40,17 +40,9 @@ namespace DashBoard.Tests
             using (var con = new Oracle.ManagedDataAccess.Client.OracleConnection(Conexao.getconnString("OracleProton")))
             {
                 con.Open();
-                using (var cmd = new Oracle.ManagedDataAccess.Client.OracleCommand("INSERT INTO TUND_UNIDADE (TUND_UNIDADE_PK, TUND_FANTASIA) VALUES (9, NULL)", con))
-                    cmd.ExecuteNonQuery();
-                try
-                {
-                    Assert.Equal("", typeof(frmHome).GetMethod("BuscarNomeFantasia", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(frm, new object[] { con, "9" }));
-                }
-                finally
-                {
-                    using (var cmd = new Oracle.ManagedDataAccess.Client.OracleCommand("DELETE FROM TUND_UNIDADE WHERE TUND_UNIDADE_PK = 9", con))
-                        cmd.ExecuteNonQuery();
-                }
+                Tela.Proton("INSERT INTO TUND_UNIDADE (TUND_UNIDADE_PK, TUND_FANTASIA) VALUES (9, NULL)");
+                try { Assert.Equal("", Tela.Chama(frm, "BuscarNomeFantasia", con, "9")); }
+                finally { Tela.Proton("DELETE FROM TUND_UNIDADE WHERE TUND_UNIDADE_PK = 9"); }
             }
         }
 

@@ -31,9 +31,10 @@ namespace DashBoard.Tests
             return (T)dono.GetType().GetField(nome, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(dono);
         }
 
-        public static void Chama(object dono, string metodo, params object[] args)
+        /// <summary>Chama o método pelos tipos dos argumentos (há sobrecargas) e devolve o resultado.</summary>
+        public static object Chama(object dono, string metodo, params object[] args)
         {
-            dono.GetType().GetMethod(metodo, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(dono, args);
+            return dono.GetType().GetMethod(metodo, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public, null, args.Select(a => a.GetType()).ToArray(), null).Invoke(dono, args);
         }
 
         /// <summary>
