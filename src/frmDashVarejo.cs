@@ -12,21 +12,21 @@ namespace DashBoard
     {
         /// <summary>
         /// As duas partes do argumento da barra clicada no gráfico de vendas, separadas no '-':
-        /// no comparativo, "hora" traz o código da unidade ("01 ") e "dia" o nome dela.
+        /// no comparativo, "codUnidade" traz o código da unidade ("01 ") e "nomeUnidade" o nome dela.
         /// </summary>
-        string dia;
-        string hora;
+        string nomeUnidade;
+        string codUnidade;
         DateTime dataInicial;
         DateTime dataFinal;
         Color cor;
         Stopwatch stopwatch = new Stopwatch();
 
-        public frmDashVarejo(string Dia, string Hora, DateTime DataInicial, DateTime DataFinal, Color Cor)
+        public frmDashVarejo(string NomeUnidade, string CodUnidade, DateTime DataInicial, DateTime DataFinal, Color Cor)
         {
             InitializeComponent();
 
-            dia = Dia;
-            hora = Hora;
+            nomeUnidade = NomeUnidade;
+            codUnidade = CodUnidade;
             dataInicial = DataInicial;
             dataFinal = DataFinal;
             cor = Cor;
@@ -45,7 +45,7 @@ namespace DashBoard
                 splashScreenManager1.SetWaitFormCaption("Aguarde");
                 splashScreenManager1.SetWaitFormDescription("Carregando Vendas por Dia");
 
-                lblTitulo.Text = hora.Trim() + " - " + dia.Trim() + " (" + dataInicial.ToString("dd/MM/yyyy") + " - " + dataFinal.ToString("dd/MM/yyyy") + ")";
+                lblTitulo.Text = codUnidade.Trim() + " - " + nomeUnidade.Trim() + " (" + dataInicial.ToString("dd/MM/yyyy") + " - " + dataFinal.ToString("dd/MM/yyyy") + ")";
 
                 stopwatch.Reset();
                 stopwatch.Start();
@@ -88,7 +88,7 @@ GROUP BY
     VENDAS.TPED_DATA_EMISSAO
 ORDER BY
     1";
-                        cmd.Parameters.Add("UNIDADE", OracleDbType.Varchar2).Value = hora.Trim();
+                        cmd.Parameters.Add("UNIDADE", OracleDbType.Varchar2).Value = codUnidade.Trim();
                         cmd.Parameters.Add("DATAINICIAL", OracleDbType.Date).Value = dataInicial.Date;
                         cmd.Parameters.Add("DATAFINAL", OracleDbType.Date).Value = dataFinal.Date;
 
@@ -101,7 +101,7 @@ ORDER BY
                         stopwatch.Stop();
                         barTempo.Text = "Tempo de resposta: " + stopwatch.Elapsed.TotalSeconds.ToString("0.##") + " segundos.";
 
-                        chartControlVendas.Series[0].Name = dia.Trim();
+                        chartControlVendas.Series[0].Name = nomeUnidade.Trim();
                         chartControlVendas.Series[0].DataSource = dt;
                         if (cor != Color.Empty)
                             chartControlVendas.Series[0].View.Color = cor;
