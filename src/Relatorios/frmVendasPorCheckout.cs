@@ -345,17 +345,17 @@ ORDER BY
                 {
                     string id = item["id"].ToString();
                     string nome = item["nome"].ToString();
-                    string hostLocal = string.Empty;
+                    string host = string.Empty;
 
                     // conexaoLocal chooses between the local and the remote host. The stored value
                     // must convert to a boolean, or the outer catch stops the whole loop.
                     if (Convert.ToBoolean(item["conexaoLocal"]))
-                        hostLocal = item["hostLocal"].ToString();
+                        host = item["hostLocal"].ToString();
                     else
-                        hostLocal = item["hostRemoto"].ToString();
+                        host = item["hostRemoto"].ToString();
 
                     string conn_Oracle = "Data Source=(DESCRIPTION =" +
-                                                                     "(ADDRESS = (PROTOCOL = TCP)(HOST = " + hostLocal + ")(PORT = " + item["porta"]?.ToString() + "))" +
+                                                                     "(ADDRESS = (PROTOCOL = TCP)(HOST = " + host + ")(PORT = " + item["porta"]?.ToString() + "))" +
                                                                      "(CONNECT_DATA =" +
                                                                      "(SERVER = DEDICATED)" +
                                                                      "(SERVICE_NAME = " + item["sid"]?.ToString() + ")));" +
