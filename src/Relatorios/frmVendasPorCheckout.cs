@@ -60,11 +60,11 @@ namespace DashBoard.Relatorios
                 // Rows are filtered by codUnidade. checaConexes later reads the columns id, nome,
                 // conexaoLocal, hostLocal, hostRemoto, porta, sid, user, pass and codUnidade from
                 // each row.
-                SQLiteDataAdapter da3 = new SQLiteDataAdapter("SELECT * FROM checkouts where unidade = @unidade", conn);
-                da3.SelectCommand.Parameters.AddWithValue("@unidade", codUnidade);
+                SQLiteDataAdapter da = new SQLiteDataAdapter("SELECT * FROM checkouts where unidade = @unidade", conn);
+                da.SelectCommand.Parameters.AddWithValue("@unidade", codUnidade);
                 try
                 {
-                    da3.Fill(dtParametros);
+                    da.Fill(dtParametros);
                 }
                 catch (Exception ex)
                 {
