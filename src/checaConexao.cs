@@ -27,8 +27,6 @@ namespace DashBoard
                 }
                 foreach (DataRow row in dtParametros.Rows)
                 {
-                    string id = row["id"].ToString();
-                    string nome = row["nome"].ToString();
                     string host = string.Empty;
                     if (Convert.ToBoolean(row["conexaoLocal"]))
                         host = row["hostLocal"].ToString();
@@ -85,7 +83,7 @@ namespace DashBoard
                                     cmdAtivo.Parameters.AddWithValue("@conexaoLocal", row["conexaoLocal"].ToString());
                                     try
                                     {
-                                        int rowsUpdated = cmdAtivo.ExecuteNonQuery();
+                                        cmdAtivo.ExecuteNonQuery();
                                     }
                                     catch (SQLiteException ex)
                                     {
@@ -131,7 +129,7 @@ namespace DashBoard
                                     cmd.Parameters.AddWithValue("@conexaoLocal", row["conexaoLocal"].ToString());
                                     try
                                     {
-                                        int rowsInserted = cmd.ExecuteNonQuery();
+                                        cmd.ExecuteNonQuery();
                                     }
                                     catch (SQLiteException ex)
                                     {

@@ -59,7 +59,7 @@ namespace DashBoard
                 cmd.Parameters.Add(new OracleParameter("senha", novaSenha));
 
                 connection.Open();
-                int linhas = cmd.ExecuteNonQuery();
+                cmd.ExecuteNonQuery();
             }
         }
 

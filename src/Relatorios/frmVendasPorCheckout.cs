@@ -343,7 +343,6 @@ ORDER BY
             {
                 foreach (DataRow item in dtParametros.Rows)
                 {
-                    string id = item["id"].ToString();
                     string nome = item["nome"].ToString();
                     string host = string.Empty;
 
@@ -408,7 +407,7 @@ ORDER BY
                                     command.Parameters.AddWithValue("@conexaoLocal", item["conexaoLocal"].ToString());
                                     try
                                     {
-                                        var result = command.ExecuteNonQuery();
+                                        command.ExecuteNonQuery();
                                     }
                                     catch (SQLiteException er)
                                     {
@@ -460,7 +459,7 @@ ORDER BY
 
                                     try
                                     {
-                                        var result = command.ExecuteNonQuery();
+                                        command.ExecuteNonQuery();
                                     }
                                     catch (SQLiteException er)
                                     {
