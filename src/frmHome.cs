@@ -340,10 +340,9 @@ namespace DashBoard
                             Checked = true
                         };
 
-                        var toogle = toggleItem;
                         // Each toggle is the key, so the same unit code listed twice gives two
                         // toggles that both map to that code.
-                        mapaToggleParaUnidade[toogle] = unidade;
+                        mapaToggleParaUnidade[toggleItem] = unidade;
                         toggleItem.CheckedChanged += Toggle_CheckedChanged; // Adicionando o evento
                         barSubItemMenuPrincipal.AddItem(toggleItem);
                         
