@@ -465,7 +465,7 @@ namespace DashBoard
             // Adiciona as unidades ativas
             foreach (string unidade in this.unidadesAtivas)
             {
-                chbUnidades.Properties.Items.Add(unidade.ToString());
+                chbUnidades.Properties.Items.Add(unidade);
             }
 
 
