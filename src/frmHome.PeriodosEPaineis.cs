@@ -218,9 +218,9 @@ namespace DashBoard
         {
             try
             {
-                // While contador is false the handler only sets it to true, so the first selection
+                // While primeiraSelecaoFeita is false the handler only sets it to true, so the first selection
                 // change after that skips the reload. Every later change refreshes the panels.
-                if (contador)
+                if (primeiraSelecaoFeita)
                 {                    
                     // With grouping on, the charts already cover all stores, so picking another
                     // row changes only the goals panel.
@@ -246,7 +246,7 @@ namespace DashBoard
                     atualizaMeta(gridViewResumo.GetRowCellValue(gridViewResumo.FocusedRowHandle, "Und").ToString());
                     }
                 }
-                contador = true;
+                primeiraSelecaoFeita = true;
             }
             catch (Exception ex)
             {

@@ -285,7 +285,7 @@ namespace DashBoard
         int totalVendas = 0;
 
         // Flag para alternar entre os dois modos
-        private bool contador = false;
+        private bool primeiraSelecaoFeita = false;
 
         /// <summary>
         /// 600 is only the starting value. Its unit and meaning are set by code that uses counter.
