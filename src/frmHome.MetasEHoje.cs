@@ -278,9 +278,9 @@ namespace DashBoard
                             // The store code is bound as Int64 from a string, so it has to be
                             // numeric.
                             cmd.Parameters.Add("unidade", OracleDbType.Int64).Value = codUnidadeMeta;
-                            OracleDataReader reader0 = cmd.ExecuteReader();
+                            OracleDataReader reader = cmd.ExecuteReader();
                             DataTable dtMeta = new DataTable();
-                            dtMeta.Load(reader0);
+                            dtMeta.Load(reader);
 
                             if (dtMeta.Rows.Count > 0)
                             {
@@ -400,12 +400,12 @@ namespace DashBoard
                             cmd.Parameters.AddWithValue("@mesAno", dtpStartDate.DateTime.ToString("MM/yyyy"));
                             cmd.Parameters.AddWithValue("@codUnidade", codUnidadeMeta);
 
-                            SqlDataReader reader1 = cmd.ExecuteReader();
+                            SqlDataReader reader = cmd.ExecuteReader();
                             // Clear before Load so rows from a previous store or month don't stay
                             // in dtMetaGrupo.
                             dtMetaGrupo.Clear();
-                            dtMetaGrupo.Load(reader1);
-                            reader1.Close();
+                            dtMetaGrupo.Load(reader);
+                            reader.Close();
 
                             XYDiagram diagram = (XYDiagram)chartControlVendas.Diagram;
                         }
