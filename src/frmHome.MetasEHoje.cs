@@ -118,11 +118,8 @@ namespace DashBoard
                     linearScaleComponentGrupal.Ranges.AddRange(new LinearScaleRange[] { rangeLinearIpmGreatLinear, rangeLinearIpmAverageLinear, rangeLinearIpmLessLinear });
                     linearScaleComponentGrupal.EndUpdate();
 
-                    // The local dt here shadows the form-level table used above for the targets;
-                    // only dtMeta is filled from this query.
                     using (OracleConnection connDashBoard = new OracleConnection(Conexao.getconnString("OracleProton")))
                     {
-                        DataTable dt = new DataTable();
                         connDashBoard.Open();
                         using (var cmd = new OracleCommand())
                         {
