@@ -68,29 +68,29 @@ namespace DashBoard
                     // room to show.
                     arcScaleComponent1.MaxValue = (float)bigmeta + 50000;
 
-                    ArcScaleRange rangeIpmGreat = new ArcScaleRange();
-                    rangeIpmGreat.AppearanceRange.ContentBrush = new SolidBrushObject("Color:#DA1F28");
-                    rangeIpmGreat.StartValue = 0;
+                    ArcScaleRange rangeAbaixoDaMeta = new ArcScaleRange();
+                    rangeAbaixoDaMeta.AppearanceRange.ContentBrush = new SolidBrushObject("Color:#DA1F28");
+                    rangeAbaixoDaMeta.StartValue = 0;
                     // The -1 ends each band just before the next one starts, so red covers 0 to
                     // meta-1, blue covers meta to bigmeta-1 and green covers bigmeta to
                     // bigmeta+50000. With meta 0 the red band runs from 0 to -1.
-                    rangeIpmGreat.EndValue = (float)meta - 1;
+                    rangeAbaixoDaMeta.EndValue = (float)meta - 1;
 
-                    ArcScaleRange rangeIpmAverage = new ArcScaleRange();
-                    rangeIpmAverage.AppearanceRange.ContentBrush = new SolidBrushObject(Color.CornflowerBlue);
-                    rangeIpmAverage.StartValue = (float)meta;
-                    rangeIpmAverage.EndValue = (float)bigmeta - 1;
+                    ArcScaleRange rangeEntreMetas = new ArcScaleRange();
+                    rangeEntreMetas.AppearanceRange.ContentBrush = new SolidBrushObject(Color.CornflowerBlue);
+                    rangeEntreMetas.StartValue = (float)meta;
+                    rangeEntreMetas.EndValue = (float)bigmeta - 1;
 
-                    ArcScaleRange rangeIpmLess = new ArcScaleRange();
-                    rangeIpmLess.AppearanceRange.ContentBrush = new SolidBrushObject("Color:#59BB71");
-                    rangeIpmLess.StartValue = (float)bigmeta;
-                    rangeIpmLess.EndValue = (float)bigmeta + 50000;
+                    ArcScaleRange rangeAcimaDaBigMeta = new ArcScaleRange();
+                    rangeAcimaDaBigMeta.AppearanceRange.ContentBrush = new SolidBrushObject("Color:#59BB71");
+                    rangeAcimaDaBigMeta.StartValue = (float)bigmeta;
+                    rangeAcimaDaBigMeta.EndValue = (float)bigmeta + 50000;
 
 
                     // Ranges are cleared first because each refresh builds new range objects;
                     // adding them without clearing would pile up bands on every call.
                     arcScaleComponent1.Ranges.Clear();
-                    arcScaleComponent1.Ranges.AddRange(new ArcScaleRange[] { rangeIpmGreat, rangeIpmAverage, rangeIpmLess});
+                    arcScaleComponent1.Ranges.AddRange(new ArcScaleRange[] { rangeAbaixoDaMeta, rangeEntreMetas, rangeAcimaDaBigMeta});
                     arcScaleComponent1.EndUpdate();
 
 
@@ -99,23 +99,23 @@ namespace DashBoard
                     // target than the single-store gauge.
                     linearScaleComponentGrupal.MaxValue = (float)somaBigMeta + 300000;
 
-                    LinearScaleRange rangeLinearIpmGreatLinear = new LinearScaleRange();
-                    rangeLinearIpmGreatLinear.AppearanceRange.ContentBrush = new SolidBrushObject("Color:#DA1F28");
-                    rangeLinearIpmGreatLinear.StartValue = 0;
-                    rangeLinearIpmGreatLinear.EndValue = (float)somaMeta - 1;
+                    LinearScaleRange rangeGrupalAbaixoDaMeta = new LinearScaleRange();
+                    rangeGrupalAbaixoDaMeta.AppearanceRange.ContentBrush = new SolidBrushObject("Color:#DA1F28");
+                    rangeGrupalAbaixoDaMeta.StartValue = 0;
+                    rangeGrupalAbaixoDaMeta.EndValue = (float)somaMeta - 1;
 
-                    LinearScaleRange rangeLinearIpmAverageLinear = new LinearScaleRange();
-                    rangeLinearIpmAverageLinear.AppearanceRange.ContentBrush = new SolidBrushObject(Color.CornflowerBlue);
-                    rangeLinearIpmAverageLinear.StartValue = (float)somaMeta;
-                    rangeLinearIpmAverageLinear.EndValue = (float)somaBigMeta - 1;
+                    LinearScaleRange rangeGrupalEntreMetas = new LinearScaleRange();
+                    rangeGrupalEntreMetas.AppearanceRange.ContentBrush = new SolidBrushObject(Color.CornflowerBlue);
+                    rangeGrupalEntreMetas.StartValue = (float)somaMeta;
+                    rangeGrupalEntreMetas.EndValue = (float)somaBigMeta - 1;
 
-                    LinearScaleRange rangeLinearIpmLessLinear = new LinearScaleRange();
-                    rangeLinearIpmLessLinear.AppearanceRange.ContentBrush = new SolidBrushObject("Color:#59BB71");
-                    rangeLinearIpmLessLinear.StartValue = (float)somaBigMeta;
-                    rangeLinearIpmLessLinear.EndValue = (float)somaBigMeta + 300000;
+                    LinearScaleRange rangeGrupalAcimaDaBigMeta = new LinearScaleRange();
+                    rangeGrupalAcimaDaBigMeta.AppearanceRange.ContentBrush = new SolidBrushObject("Color:#59BB71");
+                    rangeGrupalAcimaDaBigMeta.StartValue = (float)somaBigMeta;
+                    rangeGrupalAcimaDaBigMeta.EndValue = (float)somaBigMeta + 300000;
 
                     linearScaleComponentGrupal.Ranges.Clear();
-                    linearScaleComponentGrupal.Ranges.AddRange(new LinearScaleRange[] { rangeLinearIpmGreatLinear, rangeLinearIpmAverageLinear, rangeLinearIpmLessLinear });
+                    linearScaleComponentGrupal.Ranges.AddRange(new LinearScaleRange[] { rangeGrupalAbaixoDaMeta, rangeGrupalEntreMetas, rangeGrupalAcimaDaBigMeta });
                     linearScaleComponentGrupal.EndUpdate();
 
                     using (OracleConnection connDashBoard = new OracleConnection(Conexao.getconnString("OracleProton")))
