@@ -118,9 +118,9 @@ namespace DashBoard
                     linearScaleComponentGrupal.Ranges.AddRange(new LinearScaleRange[] { rangeGrupalAbaixoDaMeta, rangeGrupalEntreMetas, rangeGrupalAcimaDaBigMeta });
                     linearScaleComponentGrupal.EndUpdate();
 
-                    using (OracleConnection connDashBoard = new OracleConnection(Conexao.getconnString("OracleProton")))
+                    using (OracleConnection connProton = new OracleConnection(Conexao.getconnString("OracleProton")))
                     {
-                        connDashBoard.Open();
+                        connProton.Open();
                         using (var cmd = new OracleCommand())
                         {
                             // One bind name per active store (:unidadeAtiva0, :unidadeAtiva1,
@@ -128,7 +128,7 @@ namespace DashBoard
                             // than spliced into the SQL text. An empty unidadesAtivas produces "IN
                             // ()", which Oracle rejects.
                             string unidadesParametros = String.Join(",", unidadesAtivas.Select((unidade, indice) => ":unidadeAtiva" + indice));
-                            cmd.Connection = connDashBoard;
+                            cmd.Connection = connProton;
                             // BindByName is required because :datainicial, :datafinal and :unidade
                             // occur several times in the text and parameters are added in a
                             // different order than they appear.
