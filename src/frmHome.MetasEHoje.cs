@@ -449,7 +449,6 @@ namespace DashBoard
             dtpStartDate.EditValue = DateTime.Today;
             dtpEndDate.EditValue = DateTime.Now;
 
-            // The second argument is the clear-data flag, per the inline note.
             atualizadados(unidadesInt, true); //limpardados
             if (!toggleSwitchAgrupaamento.IsOn)
             {
