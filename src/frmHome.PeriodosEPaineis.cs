@@ -280,10 +280,7 @@ namespace DashBoard
             // Compares the dates as the editors display them, so the result follows their display
             // format. Equal text means a single day: comparison is forced on and locked, and
             // atualizadados gets true to match.
-            string comparativo = dtpStartDate.Text;
-            string comparativo2 = dtpEndDate.Text;
-
-            if (comparativo == comparativo2)
+            if (dtpStartDate.Text == dtpEndDate.Text)
             {
                 toggleSwitchComparativo.IsOn = true;
                 toggleSwitchComparativo.Enabled = false;
