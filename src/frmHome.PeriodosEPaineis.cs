@@ -485,16 +485,16 @@ namespace DashBoard
                 if (gridViewResumo.RowCount > 1)
                 {
                     vendasPorFaixa(int.Parse(gridViewResumo.GetRowCellValue(gridViewResumo.FocusedRowHandle, "Und").ToString()));
-                    ChartTitle title1 = new ChartTitle();
-                    title1.Text = "Por Faixa de Preços";
-                    ChartTitle nome = new ChartTitle();
-                    nome.Text = Conexao.getUnidades(int.Parse(gridViewResumo.GetRowCellValue(gridViewResumo.FocusedRowHandle, "Und").ToString()), nomeloja);
+                    ChartTitle titleFaixa = new ChartTitle();
+                    titleFaixa.Text = "Por Faixa de Preços";
+                    ChartTitle nomeFaixa = new ChartTitle();
+                    nomeFaixa.Text = Conexao.getUnidades(int.Parse(gridViewResumo.GetRowCellValue(gridViewResumo.FocusedRowHandle, "Und").ToString()), nomeloja);
                     // Titles are cleared first so each toggle replaces the chart title and store
                     // name instead of stacking another pair. The store name comes from
                     // Conexao.getUnidades with the focused "Und" and nomeloja.
                     chartControlVendaPorFaixa.Titles.Clear();
-                    chartControlVendaPorFaixa.Titles.AddRange(new[] { title1 });
-                    chartControlVendaPorFaixa.Titles.AddRange(new[] { nome });
+                    chartControlVendaPorFaixa.Titles.AddRange(new[] { titleFaixa });
+                    chartControlVendaPorFaixa.Titles.AddRange(new[] { nomeFaixa });
                     rankingGrupo(int.Parse(gridViewResumo.GetRowCellValue(gridViewResumo.FocusedRowHandle, "Und").ToString()));
 
                     ChartTitle titleGrup = new ChartTitle();
@@ -506,12 +506,12 @@ namespace DashBoard
                     chartControlRkgGrupo.Titles.AddRange(new[] { nomeGrup });
 
                     vendasPorHora(int.Parse(gridViewResumo.GetRowCellValue(gridViewResumo.FocusedRowHandle, "Und").ToString()));
-                    ChartTitle title = new ChartTitle();
-                    title.Text = "Vendas por horário";
+                    ChartTitle titleHora = new ChartTitle();
+                    titleHora.Text = "Vendas por horário";
                     ChartTitle nomeHora = new ChartTitle();
                     nomeHora.Text = Conexao.getUnidades(int.Parse(gridViewResumo.GetRowCellValue(gridViewResumo.FocusedRowHandle, "Und").ToString()), nomeloja);
                     chartControlHorarios.Titles.Clear();
-                    chartControlHorarios.Titles.AddRange(new[] { title });
+                    chartControlHorarios.Titles.AddRange(new[] { titleHora });
                     chartControlHorarios.Titles.AddRange(new[] { nomeHora });
                 }
             }
