@@ -260,9 +260,7 @@ namespace DashBoard
             if (seriesPoint != null)
             {
                 // Exibe o argumento do ponto no MessageBox
-                string teste = seriesPoint.Argument.Split('-')[0];
-                 
-                MessageBox.Show(teste);
+                MessageBox.Show(seriesPoint.Argument.Split('-')[0]);
             }
         }
 
@@ -290,8 +288,7 @@ namespace DashBoard
                     xValue = point.QualitativeArgument;
                     break;
                 case ScaleType.DateTime:
-                    DateTime dt = point.DateTimeArgument;
-                    xValue = dt.ToString("dd/MM/yyyy");
+                    xValue = point.DateTimeArgument.ToString("dd/MM/yyyy");
                     break;
                 default:
                     xValue = point.NumericalArgument.ToString();
