@@ -68,29 +68,29 @@ namespace DashBoard
                     // room to show.
                     arcScaleComponent1.MaxValue = (float)bigmeta + 50000;
 
-                    ArcScaleRange rangeIpmGreat = new ArcScaleRange();
-                    rangeIpmGreat.AppearanceRange.ContentBrush = new SolidBrushObject("Color:#DA1F28");
-                    rangeIpmGreat.StartValue = 0;
+                    ArcScaleRange rangeAbaixoDaMeta = new ArcScaleRange();
+                    rangeAbaixoDaMeta.AppearanceRange.ContentBrush = new SolidBrushObject("Color:#DA1F28");
+                    rangeAbaixoDaMeta.StartValue = 0;
                     // The -1 ends each band just before the next one starts, so red covers 0 to
                     // meta-1, blue covers meta to bigmeta-1 and green covers bigmeta to
                     // bigmeta+50000. With meta 0 the red band runs from 0 to -1.
-                    rangeIpmGreat.EndValue = (float)meta - 1;
+                    rangeAbaixoDaMeta.EndValue = (float)meta - 1;
 
-                    ArcScaleRange rangeIpmAverage = new ArcScaleRange();
-                    rangeIpmAverage.AppearanceRange.ContentBrush = new SolidBrushObject(Color.CornflowerBlue);
-                    rangeIpmAverage.StartValue = (float)meta;
-                    rangeIpmAverage.EndValue = (float)bigmeta - 1;
+                    ArcScaleRange rangeEntreMetas = new ArcScaleRange();
+                    rangeEntreMetas.AppearanceRange.ContentBrush = new SolidBrushObject(Color.CornflowerBlue);
+                    rangeEntreMetas.StartValue = (float)meta;
+                    rangeEntreMetas.EndValue = (float)bigmeta - 1;
 
-                    ArcScaleRange rangeIpmLess = new ArcScaleRange();
-                    rangeIpmLess.AppearanceRange.ContentBrush = new SolidBrushObject("Color:#59BB71");
-                    rangeIpmLess.StartValue = (float)bigmeta;
-                    rangeIpmLess.EndValue = (float)bigmeta + 50000;
+                    ArcScaleRange rangeAcimaDaBigMeta = new ArcScaleRange();
+                    rangeAcimaDaBigMeta.AppearanceRange.ContentBrush = new SolidBrushObject("Color:#59BB71");
+                    rangeAcimaDaBigMeta.StartValue = (float)bigmeta;
+                    rangeAcimaDaBigMeta.EndValue = (float)bigmeta + 50000;
 
 
                     // Ranges are cleared first because each refresh builds new range objects;
                     // adding them without clearing would pile up bands on every call.
                     arcScaleComponent1.Ranges.Clear();
-                    arcScaleComponent1.Ranges.AddRange(new ArcScaleRange[] { rangeIpmGreat, rangeIpmAverage, rangeIpmLess});
+                    arcScaleComponent1.Ranges.AddRange(new ArcScaleRange[] { rangeAbaixoDaMeta, rangeEntreMetas, rangeAcimaDaBigMeta});
                     arcScaleComponent1.EndUpdate();
 
 
@@ -99,31 +99,28 @@ namespace DashBoard
                     // target than the single-store gauge.
                     linearScaleComponentGrupal.MaxValue = (float)somaBigMeta + 300000;
 
-                    LinearScaleRange rangeLinearIpmGreatLinear = new LinearScaleRange();
-                    rangeLinearIpmGreatLinear.AppearanceRange.ContentBrush = new SolidBrushObject("Color:#DA1F28");
-                    rangeLinearIpmGreatLinear.StartValue = 0;
-                    rangeLinearIpmGreatLinear.EndValue = (float)somaMeta - 1;
+                    LinearScaleRange rangeGrupalAbaixoDaMeta = new LinearScaleRange();
+                    rangeGrupalAbaixoDaMeta.AppearanceRange.ContentBrush = new SolidBrushObject("Color:#DA1F28");
+                    rangeGrupalAbaixoDaMeta.StartValue = 0;
+                    rangeGrupalAbaixoDaMeta.EndValue = (float)somaMeta - 1;
 
-                    LinearScaleRange rangeLinearIpmAverageLinear = new LinearScaleRange();
-                    rangeLinearIpmAverageLinear.AppearanceRange.ContentBrush = new SolidBrushObject(Color.CornflowerBlue);
-                    rangeLinearIpmAverageLinear.StartValue = (float)somaMeta;
-                    rangeLinearIpmAverageLinear.EndValue = (float)somaBigMeta - 1;
+                    LinearScaleRange rangeGrupalEntreMetas = new LinearScaleRange();
+                    rangeGrupalEntreMetas.AppearanceRange.ContentBrush = new SolidBrushObject(Color.CornflowerBlue);
+                    rangeGrupalEntreMetas.StartValue = (float)somaMeta;
+                    rangeGrupalEntreMetas.EndValue = (float)somaBigMeta - 1;
 
-                    LinearScaleRange rangeLinearIpmLessLinear = new LinearScaleRange();
-                    rangeLinearIpmLessLinear.AppearanceRange.ContentBrush = new SolidBrushObject("Color:#59BB71");
-                    rangeLinearIpmLessLinear.StartValue = (float)somaBigMeta;
-                    rangeLinearIpmLessLinear.EndValue = (float)somaBigMeta + 300000;
+                    LinearScaleRange rangeGrupalAcimaDaBigMeta = new LinearScaleRange();
+                    rangeGrupalAcimaDaBigMeta.AppearanceRange.ContentBrush = new SolidBrushObject("Color:#59BB71");
+                    rangeGrupalAcimaDaBigMeta.StartValue = (float)somaBigMeta;
+                    rangeGrupalAcimaDaBigMeta.EndValue = (float)somaBigMeta + 300000;
 
                     linearScaleComponentGrupal.Ranges.Clear();
-                    linearScaleComponentGrupal.Ranges.AddRange(new LinearScaleRange[] { rangeLinearIpmGreatLinear, rangeLinearIpmAverageLinear, rangeLinearIpmLessLinear });
+                    linearScaleComponentGrupal.Ranges.AddRange(new LinearScaleRange[] { rangeGrupalAbaixoDaMeta, rangeGrupalEntreMetas, rangeGrupalAcimaDaBigMeta });
                     linearScaleComponentGrupal.EndUpdate();
 
-                    // The local dt here shadows the form-level table used above for the targets;
-                    // only dtMeta is filled from this query.
-                    using (OracleConnection connDashBoard = new OracleConnection(Conexao.getconnString("OracleProton")))
+                    using (OracleConnection connProton = new OracleConnection(Conexao.getconnString("OracleProton")))
                     {
-                        DataTable dt = new DataTable();
-                        connDashBoard.Open();
+                        connProton.Open();
                         using (var cmd = new OracleCommand())
                         {
                             // One bind name per active store (:unidadeAtiva0, :unidadeAtiva1,
@@ -131,7 +128,7 @@ namespace DashBoard
                             // than spliced into the SQL text. An empty unidadesAtivas produces "IN
                             // ()", which Oracle rejects.
                             string unidadesParametros = String.Join(",", unidadesAtivas.Select((unidade, indice) => ":unidadeAtiva" + indice));
-                            cmd.Connection = connDashBoard;
+                            cmd.Connection = connProton;
                             // BindByName is required because :datainicial, :datafinal and :unidade
                             // occur several times in the text and parameters are added in a
                             // different order than they appear.
@@ -278,9 +275,9 @@ namespace DashBoard
                             // The store code is bound as Int64 from a string, so it has to be
                             // numeric.
                             cmd.Parameters.Add("unidade", OracleDbType.Int64).Value = codUnidadeMeta;
-                            OracleDataReader reader0 = cmd.ExecuteReader();
+                            OracleDataReader reader = cmd.ExecuteReader();
                             DataTable dtMeta = new DataTable();
-                            dtMeta.Load(reader0);
+                            dtMeta.Load(reader);
 
                             if (dtMeta.Rows.Count > 0)
                             {
@@ -400,12 +397,12 @@ namespace DashBoard
                             cmd.Parameters.AddWithValue("@mesAno", dtpStartDate.DateTime.ToString("MM/yyyy"));
                             cmd.Parameters.AddWithValue("@codUnidade", codUnidadeMeta);
 
-                            SqlDataReader reader1 = cmd.ExecuteReader();
+                            SqlDataReader reader = cmd.ExecuteReader();
                             // Clear before Load so rows from a previous store or month don't stay
                             // in dtMetaGrupo.
                             dtMetaGrupo.Clear();
-                            dtMetaGrupo.Load(reader1);
-                            reader1.Close();
+                            dtMetaGrupo.Load(reader);
+                            reader.Close();
 
                             XYDiagram diagram = (XYDiagram)chartControlVendas.Diagram;
                         }
@@ -452,7 +449,6 @@ namespace DashBoard
             dtpStartDate.EditValue = DateTime.Today;
             dtpEndDate.EditValue = DateTime.Now;
 
-            // The second argument is the clear-data flag, per the inline note.
             atualizadados(unidadesInt, true); //limpardados
             if (!toggleSwitchAgrupaamento.IsOn)
             {

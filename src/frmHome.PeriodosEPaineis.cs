@@ -218,9 +218,9 @@ namespace DashBoard
         {
             try
             {
-                // While contador is false the handler only sets it to true, so the first selection
+                // While primeiraSelecaoFeita is false the handler only sets it to true, so the first selection
                 // change after that skips the reload. Every later change refreshes the panels.
-                if (contador)
+                if (primeiraSelecaoFeita)
                 {                    
                     // With grouping on, the charts already cover all stores, so picking another
                     // row changes only the goals panel.
@@ -246,7 +246,7 @@ namespace DashBoard
                     atualizaMeta(gridViewResumo.GetRowCellValue(gridViewResumo.FocusedRowHandle, "Und").ToString());
                     }
                 }
-                contador = true;
+                primeiraSelecaoFeita = true;
             }
             catch (Exception ex)
             {
@@ -280,10 +280,7 @@ namespace DashBoard
             // Compares the dates as the editors display them, so the result follows their display
             // format. Equal text means a single day: comparison is forced on and locked, and
             // atualizadados gets true to match.
-            string comparativo = dtpStartDate.Text;
-            string comparativo2 = dtpEndDate.Text;
-
-            if (comparativo == comparativo2)
+            if (dtpStartDate.Text == dtpEndDate.Text)
             {
                 toggleSwitchComparativo.IsOn = true;
                 toggleSwitchComparativo.Enabled = false;
@@ -488,16 +485,16 @@ namespace DashBoard
                 if (gridViewResumo.RowCount > 1)
                 {
                     vendasPorFaixa(int.Parse(gridViewResumo.GetRowCellValue(gridViewResumo.FocusedRowHandle, "Und").ToString()));
-                    ChartTitle title1 = new ChartTitle();
-                    title1.Text = "Por Faixa de Preços";
-                    ChartTitle nome = new ChartTitle();
-                    nome.Text = Conexao.getUnidades(int.Parse(gridViewResumo.GetRowCellValue(gridViewResumo.FocusedRowHandle, "Und").ToString()), nomeloja);
+                    ChartTitle titleFaixa = new ChartTitle();
+                    titleFaixa.Text = "Por Faixa de Preços";
+                    ChartTitle nomeFaixa = new ChartTitle();
+                    nomeFaixa.Text = Conexao.getUnidades(int.Parse(gridViewResumo.GetRowCellValue(gridViewResumo.FocusedRowHandle, "Und").ToString()), nomeloja);
                     // Titles are cleared first so each toggle replaces the chart title and store
                     // name instead of stacking another pair. The store name comes from
                     // Conexao.getUnidades with the focused "Und" and nomeloja.
                     chartControlVendaPorFaixa.Titles.Clear();
-                    chartControlVendaPorFaixa.Titles.AddRange(new[] { title1 });
-                    chartControlVendaPorFaixa.Titles.AddRange(new[] { nome });
+                    chartControlVendaPorFaixa.Titles.AddRange(new[] { titleFaixa });
+                    chartControlVendaPorFaixa.Titles.AddRange(new[] { nomeFaixa });
                     rankingGrupo(int.Parse(gridViewResumo.GetRowCellValue(gridViewResumo.FocusedRowHandle, "Und").ToString()));
 
                     ChartTitle titleGrup = new ChartTitle();
@@ -509,12 +506,12 @@ namespace DashBoard
                     chartControlRkgGrupo.Titles.AddRange(new[] { nomeGrup });
 
                     vendasPorHora(int.Parse(gridViewResumo.GetRowCellValue(gridViewResumo.FocusedRowHandle, "Und").ToString()));
-                    ChartTitle title = new ChartTitle();
-                    title.Text = "Vendas por horário";
+                    ChartTitle titleHora = new ChartTitle();
+                    titleHora.Text = "Vendas por horário";
                     ChartTitle nomeHora = new ChartTitle();
                     nomeHora.Text = Conexao.getUnidades(int.Parse(gridViewResumo.GetRowCellValue(gridViewResumo.FocusedRowHandle, "Und").ToString()), nomeloja);
                     chartControlHorarios.Titles.Clear();
-                    chartControlHorarios.Titles.AddRange(new[] { title });
+                    chartControlHorarios.Titles.AddRange(new[] { titleHora });
                     chartControlHorarios.Titles.AddRange(new[] { nomeHora });
                 }
             }

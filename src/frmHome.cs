@@ -285,7 +285,7 @@ namespace DashBoard
         int totalVendas = 0;
 
         // Flag para alternar entre os dois modos
-        private bool contador = false;
+        private bool primeiraSelecaoFeita = false;
 
         /// <summary>
         /// 600 is only the starting value. Its unit and meaning are set by code that uses counter.
@@ -340,10 +340,9 @@ namespace DashBoard
                             Checked = true
                         };
 
-                        var toogle = toggleItem;
                         // Each toggle is the key, so the same unit code listed twice gives two
                         // toggles that both map to that code.
-                        mapaToggleParaUnidade[toogle] = unidade;
+                        mapaToggleParaUnidade[toggleItem] = unidade;
                         toggleItem.CheckedChanged += Toggle_CheckedChanged; // Adicionando o evento
                         barSubItemMenuPrincipal.AddItem(toggleItem);
                         
@@ -466,7 +465,7 @@ namespace DashBoard
             // Adiciona as unidades ativas
             foreach (string unidade in this.unidadesAtivas)
             {
-                chbUnidades.Properties.Items.Add(unidade.ToString());
+                chbUnidades.Properties.Items.Add(unidade);
             }
 
 
