@@ -319,16 +319,16 @@ namespace DashBoard
                 System.Drawing.Color atualColor = chartControlVendas.PaletteRepository[chartControlVendas.PaletteName][chartControlVendas.Series.IndexOf(this.chartControlVendas.Series["Atual"])].Color;
             }
 
-            // The X value is expected in the form "hora-dia", as in the comparative view. The daily
-            // view's argument is a date with no '-', and no detail form opens for it.
+            // The X value is expected in the form "codUnidade-nomeUnidade", as in the comparative
+            // view. The daily view's argument is a date with no '-', and no detail form opens for it.
             if (!xValue.Contains("-"))
                 return;
-            string dia = xValue.Split('-')[1];
-            string hora = xValue.Split('-')[0];
+            string nomeUnidade = xValue.Split('-')[1];
+            string codUnidade = xValue.Split('-')[0];
 
             // The detail form opens non-modally, so several of them can be open alongside this
             // screen.
-            frmDashVarejo frm = new frmDashVarejo(dia, hora, dtpStartDate.DateTime, dtpEndDate.DateTime, clickedColor);
+            frmDashVarejo frm = new frmDashVarejo(nomeUnidade, codUnidade, dtpStartDate.DateTime, dtpEndDate.DateTime, clickedColor);
             frm.Show();
         }
 
