@@ -37,7 +37,7 @@ namespace DashBoard
                         cmd.BindByName = true;
                         cmd.Connection = Conn;
 
-                        string cmbRentabilidadeText = string.Empty;
+                        string filtroLimite = string.Empty;
                         if (cmbRentabilidade.Text == "TODOS")
                         {
                             chartControlRentabilidade.Legend.Visibility = DevExpress.Utils.DefaultBoolean.True;
@@ -48,7 +48,7 @@ namespace DashBoard
                             // is already sorted by margin, so ROWNUM keeps the N best suppliers.
                             // Moving the limit inside, before the ORDER BY, would cap rows before
                             // sorting.
-                            cmbRentabilidadeText = "WHERE ROWNUM <= :limite";
+                            filtroLimite = "WHERE ROWNUM <= :limite";
                             cmd.Parameters.Add("limite", OracleDbType.Varchar2).Value = cmbRentabilidade.Text;
                             // With a limited list, the legend is hidden only while the chart is
                             // maximised.
@@ -137,7 +137,7 @@ namespace DashBoard
 	                                                        TFOR_NOME_RAZAO
                                                         ORDER BY
 	                                                        ROUND( LUCRO / NULLIF( VALOR, 0 ), 4 ) DESC NULLS LAST
-                                                    	    ) {cmbRentabilidadeText}";
+                                                    	    ) {filtroLimite}";
                         }
                         else
                         {
@@ -210,7 +210,7 @@ namespace DashBoard
 	                                                        TFOR_NOME_RAZAO
                                                         ORDER BY
 	                                                        ROUND( LUCRO / NULLIF( VALOR, 0 ), 4 ) DESC NULLS LAST
-                                                    	    ) {cmbRentabilidadeText}";
+                                                    	    ) {filtroLimite}";
                             // The branch code comes from the first column of the focused summary
                             // row, and the chart title comes from the second. This parameter is
                             // added after the command text, which works only because binding is by
