@@ -239,14 +239,14 @@ namespace DashBoard
                     }
                 }
             }
-            catch (Exception r)
+            catch (Exception ex)
             {
                 // The wait form is closed before the message box is shown, so the error is not
                 // hidden behind it.
                 this.Cursor = System.Windows.Forms.Cursors.Default;
                 if (splashScreenManager1.IsSplashFormVisible)
                     splashScreenManager1.CloseWaitForm();
-                XtraMessageBox.Show(r.Message);
+                XtraMessageBox.Show(ex.Message);
             }
             finally
             {
