@@ -198,7 +198,7 @@ namespace DashBoard
         /// chartControlRentabilidade. It also merges the per-unit figures into dtResumo, keyed by
         /// "Und". Errors are reported in a message box and are not rethrown.
         /// </summary>
-        private void rentabilidade(List<int> unidade)
+        private void rentabilidade(List<int> unidades)
         {
             try
             {
@@ -234,10 +234,10 @@ namespace DashBoard
                         // is ":und0,:und1,:und2". With no units the IN list is empty, and Oracle
                         // rejects the statement, which lands in the catch.
                         List<string> parametrosUnidades = new List<string>();
-                        for (int i = 0; i < unidade.Count; i++)
+                        for (int i = 0; i < unidades.Count; i++)
                         {
                             parametrosUnidades.Add(":und" + i);
-                            comando.Parameters.Add("und" + i, OracleDbType.Int32).Value = unidade[i];
+                            comando.Parameters.Add("und" + i, OracleDbType.Int32).Value = unidades[i];
                         }
                         string listaUnidades = string.Join(",", parametrosUnidades);
 
