@@ -179,9 +179,9 @@ namespace DashBoard {
 
                         // The reader is read completely into the table before the chart and grid
                         // use it. The connection is closed when its using block exits.
-                        OracleDataReader oracleData = cmd.ExecuteReader();
+                        OracleDataReader reader = cmd.ExecuteReader();
                         DataTable table = new DataTable();
-                        table.Load(oracleData);
+                        table.Load(reader);
                         // The data source is detached before the argument and value members
                         // change, and only reassigned once both are set.
                         chartControlRentabilidade.Series[0].DataSource = null;
@@ -218,7 +218,7 @@ namespace DashBoard {
                         // With preserveChanges set to false, the values just loaded overwrite
                         // whatever the grid already holds for the same unit.
                         dtResumo.Merge(table, false);
-                        oracleData.Close();
+                        reader.Close();
 
                         // Columns are resized after the merge so their widths fit the newly loaded
                         // values.
