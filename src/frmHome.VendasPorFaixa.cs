@@ -153,7 +153,6 @@ namespace DashBoard
                         object u80 = dadosFaixa.Compute("Sum(RS80)", string.Empty);
                         object u100 = dadosFaixa.Compute("Sum(RS100)", string.Empty);
                         DataTable faixaDataTable = new DataTable();
-                        faixaDataTable = new DataTable();
                         // The chart reads its label and value from these two column names. They
                         // must stay in step with ArgumentDataMember and ValueDataMembers below.
                         faixaDataTable.Columns.Add("argumento", typeof(string));
@@ -307,7 +306,6 @@ namespace DashBoard
                         if (!(dt.Rows.Count < 1))
                         {
                             DataTable faixaDataTable = new DataTable();
-                            faixaDataTable = new DataTable();
                             faixaDataTable.Columns.Add("argumento", typeof(string));
                             faixaDataTable.Columns.Add("valor", typeof(decimal));
                             // Column 0 of the row is TMER_UNIDADE_FK_PK, so the seven band totals
