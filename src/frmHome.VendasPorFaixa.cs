@@ -216,7 +216,6 @@ namespace DashBoard
                 // columns are aliased RS88 and RS110, and the inner top band is named RS110.
                 using (OracleConnection SQLproton = new OracleConnection(Conexao.getconnString("OracleProton")))
                 {
-                    DataTable dadosFaixa = new DataTable();
                     SQLproton.Open();
                     using (OracleCommand cmdvendasPorFaixa = new OracleCommand())
                     {
