@@ -98,9 +98,9 @@ namespace DashBoard
                     // whatever the start picker holds. Example: end date 17 March gives newdate 1
                     // March and nextMonth 1 April, so endDay is 31 March. Stepping back one day
                     // from the next month's first day also gives 28 or 29 for February.
-                    DateTime inicio = (DateTime)dtpEndDate.EditValue;
-                    DateTime newdate = new DateTime(inicio.Year, inicio.Month, 1);
-                    DateTime nextMonth = new DateTime(inicio.Year, inicio.Month, 1);
+                    DateTime dataFim = (DateTime)dtpEndDate.EditValue;
+                    DateTime newdate = new DateTime(dataFim.Year, dataFim.Month, 1);
+                    DateTime nextMonth = new DateTime(dataFim.Year, dataFim.Month, 1);
                     nextMonth = nextMonth.AddMonths(1);
                     DateTime endDay = nextMonth.AddDays(-1);
 
@@ -575,7 +575,7 @@ namespace DashBoard
                             ChartTitle Title = new ChartTitle();
                             // The title uses the pt-BR month name whatever the machine culture is.
                             // Example: an end date in March gives "Total Vendas - março".
-                            Title.Text = "Total Vendas - " + inicio.ToString("MMMM", new CultureInfo("pt-BR"));
+                            Title.Text = "Total Vendas - " + dataFim.ToString("MMMM", new CultureInfo("pt-BR"));
                             chartControlVendas.Titles.Clear();
                             chartControlVendas.Titles.AddRange(new ChartTitle[] { Title });
                         }
