@@ -95,11 +95,11 @@ namespace DashBoard
                     var readerauxiliar = new DataTable();
 
                     // The comparative mode always covers the whole calendar month of the end date,
-                    // whatever the start picker holds. Example: end date 17 March gives newdate 1
+                    // whatever the start picker holds. Example: end date 17 March gives primeiroDia 1
                     // March and nextMonth 1 April, so endDay is 31 March. Stepping back one day
                     // from the next month's first day also gives 28 or 29 for February.
                     DateTime dataFim = (DateTime)dtpEndDate.EditValue;
-                    DateTime newdate = new DateTime(dataFim.Year, dataFim.Month, 1);
+                    DateTime primeiroDia = new DateTime(dataFim.Year, dataFim.Month, 1);
                     DateTime nextMonth = new DateTime(dataFim.Year, dataFim.Month, 1);
                     nextMonth = nextMonth.AddMonths(1);
                     DateTime endDay = nextMonth.AddDays(-1);
@@ -211,7 +211,7 @@ namespace DashBoard
                                                         ORDER BY TPED_UNIDADE_FK_PK ASC";
                             comando.Parameters.Clear();
                             comando.BindByName = true;
-                            comando.Parameters.Add("primeirodia", OracleDbType.Date).Value = newdate;
+                            comando.Parameters.Add("primeirodia", OracleDbType.Date).Value = primeiroDia;
                             comando.Parameters.Add("ultimodia", OracleDbType.Date).Value = endDay;
                             try
                             {
@@ -322,7 +322,7 @@ namespace DashBoard
 	                                                                    LEFT JOIN TUND_UNIDADE ON TUND_UNIDADE.TUND_UNIDADE_PK = TPED_UNIDADE_FK_PK";
                                     comando1.Parameters.Clear();
                                     comando1.BindByName = true;
-                                    comando1.Parameters.Add("primeirodia", OracleDbType.Date).Value = newdate;
+                                    comando1.Parameters.Add("primeirodia", OracleDbType.Date).Value = primeiroDia;
                                     // The weight and revenue window ends the day before the end
                                     // date. Example: end date the 15th sums days 1 to 14.
                                     comando1.Parameters.Add("ultimodia", OracleDbType.Date).Value = ((DateTime)dtpEndDate.EditValue).AddDays(-1);
@@ -434,7 +434,7 @@ namespace DashBoard
                                     // This is the same month one year earlier. AddYears clamps
                                     // invalid days. Example: a window of 1 Feb to 29 Feb 2024
                                     // becomes 1 Feb to 28 Feb 2023.
-                                    comando1.Parameters.Add("datainicial", OracleDbType.Date).Value = newdate.AddYears(-1);
+                                    comando1.Parameters.Add("datainicial", OracleDbType.Date).Value = primeiroDia.AddYears(-1);
                                     comando1.Parameters.Add("datafinal", OracleDbType.Date).Value = endDay.AddYears(-1);
                                     reader2 = comando1.ExecuteReader();
                                     DataTable readerauxiliar1 = new DataTable();
