@@ -45,7 +45,6 @@ namespace DashBoard
                 splashScreenManager1.ShowWaitForm();
                 splashScreenManager1.SetWaitFormCaption("Aguarde");
                 splashScreenManager1.SetWaitFormDescription("Carregando Gráfico de Vendas");
-                var idUnidade = unidade;
 
                 GrossRevenueList = new List<RevenueByDate>();
                 TotalProfit = 0;
@@ -166,7 +165,7 @@ namespace DashBoard
 	                                                        FROM
 		                                                        TPED_PEDIDO_VENDA 
 	                                                        WHERE
-		                                                        TPED_PEDIDO_VENDA.TPED_UNIDADE_FK_PK IN ( '" + string.Join("', '", idUnidade) + @"' ) AND TPED_PEDIDO_VENDA.TPED_DATA_EMISSAO BETWEEN :primeirodia AND :ultimodia
+		                                                        TPED_PEDIDO_VENDA.TPED_UNIDADE_FK_PK IN ( '" + string.Join("', '", unidade) + @"' ) AND TPED_PEDIDO_VENDA.TPED_DATA_EMISSAO BETWEEN :primeirodia AND :ultimodia
 		                                                        AND TPED_STATUS_PEDIDO = 'MA' 
 		                                                        AND TPED_PEDIDO_VENDA.TPED_NATUREZA_MOVIMENTACAO = 'VM' 
 	                                                        GROUP BY
@@ -179,7 +178,7 @@ namespace DashBoard
 	                                                        FROM
 		                                                        TPED_HISTORICO_VENDA 
 	                                                        WHERE
-		                                                        TPED_HISTORICO_VENDA.TPED_UNIDADE_FK_PK IN ( '" + string.Join("', '", idUnidade) + @"' ) AND TPED_HISTORICO_VENDA.TPED_DATA_EMISSAO BETWEEN :primeirodia AND :ultimodia
+		                                                        TPED_HISTORICO_VENDA.TPED_UNIDADE_FK_PK IN ( '" + string.Join("', '", unidade) + @"' ) AND TPED_HISTORICO_VENDA.TPED_DATA_EMISSAO BETWEEN :primeirodia AND :ultimodia
 		                                                        AND TPED_STATUS_PEDIDO = 'MA' 
 		                                                        AND TPED_HISTORICO_VENDA.TPED_NATUREZA_MOVIMENTACAO = 'VM' 
 	                                                        GROUP BY
@@ -405,7 +404,7 @@ namespace DashBoard
                                                              FROM
                                                               TPED_PEDIDO_VENDA 
                                                              WHERE
-                                                              TPED_PEDIDO_VENDA.TPED_UNIDADE_FK_PK IN ( '" + string.Join("', '", idUnidade) + @"' ) AND TPED_PEDIDO_VENDA.TPED_DATA_EMISSAO BETWEEN :datainicial AND :datafinal
+                                                              TPED_PEDIDO_VENDA.TPED_UNIDADE_FK_PK IN ( '" + string.Join("', '", unidade) + @"' ) AND TPED_PEDIDO_VENDA.TPED_DATA_EMISSAO BETWEEN :datainicial AND :datafinal
                                                               AND TPED_STATUS_PEDIDO = 'MA' 
                                                               AND TPED_PEDIDO_VENDA.TPED_NATUREZA_MOVIMENTACAO = 'VM' 
                                                              GROUP BY
@@ -418,7 +417,7 @@ namespace DashBoard
                                                              FROM
                                                               TPED_HISTORICO_VENDA 
                                                              WHERE
-                                                              TPED_HISTORICO_VENDA.TPED_UNIDADE_FK_PK IN ( '" + string.Join("', '", idUnidade) + @"' ) AND TPED_HISTORICO_VENDA.TPED_DATA_EMISSAO BETWEEN :datainicial AND :datafinal
+                                                              TPED_HISTORICO_VENDA.TPED_UNIDADE_FK_PK IN ( '" + string.Join("', '", unidade) + @"' ) AND TPED_HISTORICO_VENDA.TPED_DATA_EMISSAO BETWEEN :datainicial AND :datafinal
                                                               AND TPED_STATUS_PEDIDO = 'MA' 
                                                               AND TPED_HISTORICO_VENDA.TPED_NATUREZA_MOVIMENTACAO = 'VM' 
                                                              GROUP BY
@@ -600,12 +599,12 @@ namespace DashBoard
                             comando.CommandText = @"SELECT TPED_DATA_EMISSAO AS DATA, SUM( TPED_VALOR_TOTAL_PEDIDO ) - NVL( ( SELECT SUM( TMOV_VALOR_TOTAL ) FROM TMOV_EXTRA WHERE TMOV_EXTRA.TMOV_UNIDADE_FK = :unidade AND TMOV_EXTRA.TMOV_NATUREZA_MOVIMENTACAO = 'DC' AND TMOV_ESTADO_MOVIMENTACAO = 'CL'  AND TMOV_APENAS_IMPRESSAO = 'N'  AND TMOV_EXTRA.TMOV_DATA_DOCUMENTO = TPED_DATA_EMISSAO ), 0  ) AS VALOR, SUM( QTD ) AS QTD FROM  ( SELECT TPED_PEDIDO_VENDA.TPED_DATA_EMISSAO, COUNT( TPED_PEDIDO_VENDA.TPED_NUMERO_PEDIDO_PK ) AS QTD, SUM( TPED_PEDIDO_VENDA.TPED_VALOR_TOTAL_PEDIDO ) AS TPED_VALOR_TOTAL_PEDIDO  FROM TPED_PEDIDO_VENDA WHERE TPED_PEDIDO_VENDA.TPED_UNIDADE_FK_PK = :unidade AND TPED_PEDIDO_VENDA.TPED_DATA_EMISSAO BETWEEN :datainicial AND :datafinal AND  TPED_STATUS_PEDIDO = 'MA'  AND TPED_PEDIDO_VENDA.TPED_NATUREZA_MOVIMENTACAO = 'VM' GROUP BY TPED_PEDIDO_VENDA.TPED_DATA_EMISSAO UNION ALL SELECT TPED_HISTORICO_VENDA.TPED_DATA_EMISSAO, COUNT( TPED_HISTORICO_VENDA.TPED_NUMERO_PEDIDO_PK ) AS QTD, SUM( TPED_HISTORICO_VENDA.TPED_VALOR_TOTAL_PEDIDO ) AS TPED_VALOR_TOTAL_PEDIDO FROM TPED_HISTORICO_VENDA WHERE TPED_HISTORICO_VENDA.TPED_UNIDADE_FK_PK = :unidade AND TPED_HISTORICO_VENDA.TPED_DATA_EMISSAO BETWEEN :datainicial AND :datafinal AND TPED_STATUS_PEDIDO = 'MA'  AND TPED_HISTORICO_VENDA.TPED_NATUREZA_MOVIMENTACAO = 'VM' GROUP BY TPED_HISTORICO_VENDA.TPED_DATA_EMISSAO,TPED_UNIDADE_FK_PK  ) GROUP BY TPED_DATA_EMISSAO ORDER BY 1,2";
 
                             // i selects the chart series for the current store. The chart needs at
-                            // least as many series as there are stores in idUnidade, or Series[i]
+                            // least as many series as there are stores in unidade, or Series[i]
                             // throws and the outer catch ends the refresh.
                             int i = 0;
 
 
-                            foreach (var u in idUnidade)
+                            foreach (var u in unidade)
                             {
                                 TotalRevenue = 0;
                                 NumOrders = 0;
@@ -629,9 +628,9 @@ namespace DashBoard
                                 // each pass. Errors, such as too few series, are swallowed here.
                                 try
                                 {
-                                    for (int x = 0; x < idUnidade.Count; x++)
+                                    for (int x = 0; x < unidade.Count; x++)
                                     {
-                                        chartControlVendas.Series[x].Name = Conexao.getUnidades(idUnidade[x], nomeloja);
+                                        chartControlVendas.Series[x].Name = Conexao.getUnidades(unidade[x], nomeloja);
                                         chartControlVendas.Series[x].Visible = true;
                                         try
                                         {
@@ -784,7 +783,7 @@ namespace DashBoard
 		                                                FROM
 			                                                TPED_PEDIDO_VENDA 
 		                                                WHERE
-			                                                TPED_PEDIDO_VENDA.TPED_UNIDADE_FK_PK IN ( '" + string.Join("', '", idUnidade) + @"' ) AND TPED_PEDIDO_VENDA.TPED_DATA_EMISSAO BETWEEN :datainicial AND :datafinal
+			                                                TPED_PEDIDO_VENDA.TPED_UNIDADE_FK_PK IN ( '" + string.Join("', '", unidade) + @"' ) AND TPED_PEDIDO_VENDA.TPED_DATA_EMISSAO BETWEEN :datainicial AND :datafinal
 			                                                AND TPED_STATUS_PEDIDO = 'MA' 
 			                                                AND TPED_PEDIDO_VENDA.TPED_NATUREZA_MOVIMENTACAO = 'VM' 
 		                                                GROUP BY
@@ -796,7 +795,7 @@ namespace DashBoard
 		                                                FROM
 			                                                TPED_HISTORICO_VENDA 
 		                                                WHERE
-			                                                TPED_HISTORICO_VENDA.TPED_UNIDADE_FK_PK IN ( '" + string.Join("', '", idUnidade) + @"' ) AND TPED_HISTORICO_VENDA.TPED_DATA_EMISSAO BETWEEN :datainicial AND :datafinal
+			                                                TPED_HISTORICO_VENDA.TPED_UNIDADE_FK_PK IN ( '" + string.Join("', '", unidade) + @"' ) AND TPED_HISTORICO_VENDA.TPED_DATA_EMISSAO BETWEEN :datainicial AND :datafinal
 			                                                AND TPED_STATUS_PEDIDO = 'MA' 
 			                                                AND TPED_HISTORICO_VENDA.TPED_NATUREZA_MOVIMENTACAO = 'VM' 
 		                                                GROUP BY
