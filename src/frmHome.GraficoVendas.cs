@@ -1022,13 +1022,13 @@ namespace DashBoard
                                             // remaining rows.
                                             if (valoratual < (decimal)anoanterior.Rows[a]["VALOR"])
                                             {
-                                                var query = ((decimal)anoanterior.Rows[a]["VALOR"] - valoratual) / valoratual;
+                                                var queda = ((decimal)anoanterior.Rows[a]["VALOR"] - valoratual) / valoratual;
                                                 gridViewResumo.SetRowCellValue(i, gridViewResumo.Columns[11], ((valoratual / (decimal)anoanterior.Rows[a]["VALOR"]) - 1));
                                             }
                                             else
                                             {
-                                                var query = (valoratual - (decimal)anoanterior.Rows[a]["VALOR"]) / (decimal)anoanterior.Rows[a]["VALOR"];
-                                                gridViewResumo.SetRowCellValue(i, gridViewResumo.Columns[11], query);
+                                                var crescimento = (valoratual - (decimal)anoanterior.Rows[a]["VALOR"]) / (decimal)anoanterior.Rows[a]["VALOR"];
+                                                gridViewResumo.SetRowCellValue(i, gridViewResumo.Columns[11], crescimento);
                                             }
 
                                             string _UNIDADE = gridViewResumo.GetRowCellValue(i, gridViewResumo.Columns[0])?.ToString();
