@@ -91,7 +91,7 @@ namespace DashBoard
                     redmVendas.BringToFront();
                     toggleSwitchComparativo.BringToFront();
 
-                    var readerauxiliar = new DataTable();
+                    var dtProjecao = new DataTable();
 
                     // The comparative mode always covers the whole calendar month of the end date,
                     // whatever the start picker holds. Example: end date 17 March gives primeiroDia 1
@@ -328,20 +328,20 @@ namespace DashBoard
                                     try
                                     {
                                         OracleDataReader readeraux = comando1.ExecuteReader();
-                                        readerauxiliar = new DataTable();
-                                        readerauxiliar.Load(readeraux);
+                                        dtProjecao = new DataTable();
+                                        dtProjecao.Load(readeraux);
 
                                         decimal mediameta = valormeta != 0 ? valor / valormeta : 0;
-                                        if (readerauxiliar.Rows.Count > 0)
+                                        if (dtProjecao.Rows.Count > 0)
                                         {
                                             // PROJECAO is DBNull when the store has no target or
                                             // no weights for the window, because either subquery
                                             // then returns null. The point is still added at 0, so
                                             // each store keeps one point in the projection series.
-                                            if (readerauxiliar.Rows[0]["PROJECAO"] != DBNull.Value)
-                                                chartControlVendas.Series["Projecao"].Points.Add(new DevExpress.XtraCharts.SeriesPoint(readerauxiliar.Rows[0]["TUND_FANTASIA"], new object[] { readerauxiliar.Rows[0]["PROJECAO"] }));
+                                            if (dtProjecao.Rows[0]["PROJECAO"] != DBNull.Value)
+                                                chartControlVendas.Series["Projecao"].Points.Add(new DevExpress.XtraCharts.SeriesPoint(dtProjecao.Rows[0]["TUND_FANTASIA"], new object[] { dtProjecao.Rows[0]["PROJECAO"] }));
                                             else
-                                                chartControlVendas.Series["Projecao"].Points.Add(new DevExpress.XtraCharts.SeriesPoint(readerauxiliar.Rows[0]["TUND_FANTASIA"], new object[] { 0 }));
+                                                chartControlVendas.Series["Projecao"].Points.Add(new DevExpress.XtraCharts.SeriesPoint(dtProjecao.Rows[0]["TUND_FANTASIA"], new object[] { 0 }));
                                         }
                                     }
                                     catch (Exception ex)
@@ -436,17 +436,17 @@ namespace DashBoard
                                     comando1.Parameters.Add("datainicial", OracleDbType.Date).Value = primeiroDia.AddYears(-1);
                                     comando1.Parameters.Add("datafinal", OracleDbType.Date).Value = endDay.AddYears(-1);
                                     reader2 = comando1.ExecuteReader();
-                                    DataTable readerauxiliar1 = new DataTable();
-                                    readerauxiliar1.Load(reader2);
+                                    DataTable dtAnoAnterior = new DataTable();
+                                    dtAnoAnterior.Load(reader2);
 
                                     // The fifth series, by position in the designer, is renamed to
                                     // the previous year, so its legend reads 2023 for an end date
                                     // in 2024.
                                     chartControlVendas.Series[4].Name = (((DateTime)dtpEndDate.EditValue).Year - 1).ToString();
                                     chartControlVendas.Series[4].Points.Clear();
-                                    for (int i = 0; readerauxiliar1.Rows.Count > i; i++)
+                                    for (int i = 0; dtAnoAnterior.Rows.Count > i; i++)
                                     {
-                                        chartControlVendas.Series[4].Points.Add(new DevExpress.XtraCharts.SeriesPoint(readerauxiliar1.Rows[i]["TUND_FANTASIA"], new object[] { readerauxiliar1.Rows[i]["VALOR"] }));
+                                        chartControlVendas.Series[4].Points.Add(new DevExpress.XtraCharts.SeriesPoint(dtAnoAnterior.Rows[i]["TUND_FANTASIA"], new object[] { dtAnoAnterior.Rows[i]["VALOR"] }));
                                     }
                                     // With no series sorting, points keep query order, which is
                                     // store id order on both sides.
@@ -466,11 +466,11 @@ namespace DashBoard
                                         catch { }
                                     }
 
-                                    for (int i = 0; i < readerauxiliar1.Rows.Count; i++)
+                                    for (int i = 0; i < dtAnoAnterior.Rows.Count; i++)
                                     {
                                         try
                                         {
-                                            chartControlComparativo.Series[1].Points[i].Argument = Conexao.getUnidades(Convert.ToInt32(readerauxiliar1.Rows[i][0]), nomeloja);
+                                            chartControlComparativo.Series[1].Points[i].Argument = Conexao.getUnidades(Convert.ToInt32(dtAnoAnterior.Rows[i][0]), nomeloja);
                                         }
                                         catch { }
                                     }
