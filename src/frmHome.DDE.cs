@@ -356,8 +356,8 @@ namespace DashBoard
 
         private async void atualizaDdeGrupalAsync(DateTime dataInicio, DateTime dataFim)
         {
-            decimal? dtDDE = await Task.Run(() => CarregarDdeGrupalDoBanco(dataInicio, dataFim));
-            lblDdeGrupal.Text = dtDDE?.ToString() ?? "N/A";
+            decimal? ddeGrupal = await Task.Run(() => CarregarDdeGrupalDoBanco(dataInicio, dataFim));
+            lblDdeGrupal.Text = ddeGrupal?.ToString() ?? "N/A";
         }
     }
 }
