@@ -45,7 +45,6 @@ namespace DashBoard
                 splashScreenManager1.ShowWaitForm();
                 splashScreenManager1.SetWaitFormCaption("Aguarde");
                 splashScreenManager1.SetWaitFormDescription("Carregando Gráfico de Vendas");
-                var idUnidade = unidade;
 
                 GrossRevenueList = new List<RevenueByDate>();
                 TotalProfit = 0;
@@ -92,15 +91,15 @@ namespace DashBoard
                     redmVendas.BringToFront();
                     toggleSwitchComparativo.BringToFront();
 
-                    var readerauxiliar = new DataTable();
+                    var dtProjecao = new DataTable();
 
                     // The comparative mode always covers the whole calendar month of the end date,
-                    // whatever the start picker holds. Example: end date 17 March gives newdate 1
+                    // whatever the start picker holds. Example: end date 17 March gives primeiroDia 1
                     // March and nextMonth 1 April, so endDay is 31 March. Stepping back one day
                     // from the next month's first day also gives 28 or 29 for February.
-                    DateTime inicio = (DateTime)dtpEndDate.EditValue;
-                    DateTime newdate = new DateTime(inicio.Year, inicio.Month, 1);
-                    DateTime nextMonth = new DateTime(inicio.Year, inicio.Month, 1);
+                    DateTime dataFim = (DateTime)dtpEndDate.EditValue;
+                    DateTime primeiroDia = new DateTime(dataFim.Year, dataFim.Month, 1);
+                    DateTime nextMonth = new DateTime(dataFim.Year, dataFim.Month, 1);
                     nextMonth = nextMonth.AddMonths(1);
                     DateTime endDay = nextMonth.AddDays(-1);
 
@@ -166,7 +165,7 @@ namespace DashBoard
 	                                                        FROM
 		                                                        TPED_PEDIDO_VENDA 
 	                                                        WHERE
-		                                                        TPED_PEDIDO_VENDA.TPED_UNIDADE_FK_PK IN ( '" + string.Join("', '", idUnidade) + @"' ) AND TPED_PEDIDO_VENDA.TPED_DATA_EMISSAO BETWEEN :primeirodia AND :ultimodia
+		                                                        TPED_PEDIDO_VENDA.TPED_UNIDADE_FK_PK IN ( '" + string.Join("', '", unidade) + @"' ) AND TPED_PEDIDO_VENDA.TPED_DATA_EMISSAO BETWEEN :primeirodia AND :ultimodia
 		                                                        AND TPED_STATUS_PEDIDO = 'MA' 
 		                                                        AND TPED_PEDIDO_VENDA.TPED_NATUREZA_MOVIMENTACAO = 'VM' 
 	                                                        GROUP BY
@@ -179,7 +178,7 @@ namespace DashBoard
 	                                                        FROM
 		                                                        TPED_HISTORICO_VENDA 
 	                                                        WHERE
-		                                                        TPED_HISTORICO_VENDA.TPED_UNIDADE_FK_PK IN ( '" + string.Join("', '", idUnidade) + @"' ) AND TPED_HISTORICO_VENDA.TPED_DATA_EMISSAO BETWEEN :primeirodia AND :ultimodia
+		                                                        TPED_HISTORICO_VENDA.TPED_UNIDADE_FK_PK IN ( '" + string.Join("', '", unidade) + @"' ) AND TPED_HISTORICO_VENDA.TPED_DATA_EMISSAO BETWEEN :primeirodia AND :ultimodia
 		                                                        AND TPED_STATUS_PEDIDO = 'MA' 
 		                                                        AND TPED_HISTORICO_VENDA.TPED_NATUREZA_MOVIMENTACAO = 'VM' 
 	                                                        GROUP BY
@@ -211,7 +210,7 @@ namespace DashBoard
                                                         ORDER BY TPED_UNIDADE_FK_PK ASC";
                             comando.Parameters.Clear();
                             comando.BindByName = true;
-                            comando.Parameters.Add("primeirodia", OracleDbType.Date).Value = newdate;
+                            comando.Parameters.Add("primeirodia", OracleDbType.Date).Value = primeiroDia;
                             comando.Parameters.Add("ultimodia", OracleDbType.Date).Value = endDay;
                             try
                             {
@@ -322,27 +321,27 @@ namespace DashBoard
 	                                                                    LEFT JOIN TUND_UNIDADE ON TUND_UNIDADE.TUND_UNIDADE_PK = TPED_UNIDADE_FK_PK";
                                     comando1.Parameters.Clear();
                                     comando1.BindByName = true;
-                                    comando1.Parameters.Add("primeirodia", OracleDbType.Date).Value = newdate;
+                                    comando1.Parameters.Add("primeirodia", OracleDbType.Date).Value = primeiroDia;
                                     // The weight and revenue window ends the day before the end
                                     // date. Example: end date the 15th sums days 1 to 14.
                                     comando1.Parameters.Add("ultimodia", OracleDbType.Date).Value = ((DateTime)dtpEndDate.EditValue).AddDays(-1);
                                     try
                                     {
                                         OracleDataReader readeraux = comando1.ExecuteReader();
-                                        readerauxiliar = new DataTable();
-                                        readerauxiliar.Load(readeraux);
+                                        dtProjecao = new DataTable();
+                                        dtProjecao.Load(readeraux);
 
                                         decimal mediameta = valormeta != 0 ? valor / valormeta : 0;
-                                        if (readerauxiliar.Rows.Count > 0)
+                                        if (dtProjecao.Rows.Count > 0)
                                         {
                                             // PROJECAO is DBNull when the store has no target or
                                             // no weights for the window, because either subquery
                                             // then returns null. The point is still added at 0, so
                                             // each store keeps one point in the projection series.
-                                            if (readerauxiliar.Rows[0]["PROJECAO"] != DBNull.Value)
-                                                chartControlVendas.Series["Projecao"].Points.Add(new DevExpress.XtraCharts.SeriesPoint(readerauxiliar.Rows[0]["TUND_FANTASIA"], new object[] { readerauxiliar.Rows[0]["PROJECAO"] }));
+                                            if (dtProjecao.Rows[0]["PROJECAO"] != DBNull.Value)
+                                                chartControlVendas.Series["Projecao"].Points.Add(new DevExpress.XtraCharts.SeriesPoint(dtProjecao.Rows[0]["TUND_FANTASIA"], new object[] { dtProjecao.Rows[0]["PROJECAO"] }));
                                             else
-                                                chartControlVendas.Series["Projecao"].Points.Add(new DevExpress.XtraCharts.SeriesPoint(readerauxiliar.Rows[0]["TUND_FANTASIA"], new object[] { 0 }));
+                                                chartControlVendas.Series["Projecao"].Points.Add(new DevExpress.XtraCharts.SeriesPoint(dtProjecao.Rows[0]["TUND_FANTASIA"], new object[] { 0 }));
                                         }
                                     }
                                     catch (Exception ex)
@@ -405,7 +404,7 @@ namespace DashBoard
                                                              FROM
                                                               TPED_PEDIDO_VENDA 
                                                              WHERE
-                                                              TPED_PEDIDO_VENDA.TPED_UNIDADE_FK_PK IN ( '" + string.Join("', '", idUnidade) + @"' ) AND TPED_PEDIDO_VENDA.TPED_DATA_EMISSAO BETWEEN :datainicial AND :datafinal
+                                                              TPED_PEDIDO_VENDA.TPED_UNIDADE_FK_PK IN ( '" + string.Join("', '", unidade) + @"' ) AND TPED_PEDIDO_VENDA.TPED_DATA_EMISSAO BETWEEN :datainicial AND :datafinal
                                                               AND TPED_STATUS_PEDIDO = 'MA' 
                                                               AND TPED_PEDIDO_VENDA.TPED_NATUREZA_MOVIMENTACAO = 'VM' 
                                                              GROUP BY
@@ -418,7 +417,7 @@ namespace DashBoard
                                                              FROM
                                                               TPED_HISTORICO_VENDA 
                                                              WHERE
-                                                              TPED_HISTORICO_VENDA.TPED_UNIDADE_FK_PK IN ( '" + string.Join("', '", idUnidade) + @"' ) AND TPED_HISTORICO_VENDA.TPED_DATA_EMISSAO BETWEEN :datainicial AND :datafinal
+                                                              TPED_HISTORICO_VENDA.TPED_UNIDADE_FK_PK IN ( '" + string.Join("', '", unidade) + @"' ) AND TPED_HISTORICO_VENDA.TPED_DATA_EMISSAO BETWEEN :datainicial AND :datafinal
                                                               AND TPED_STATUS_PEDIDO = 'MA' 
                                                               AND TPED_HISTORICO_VENDA.TPED_NATUREZA_MOVIMENTACAO = 'VM' 
                                                              GROUP BY
@@ -434,20 +433,20 @@ namespace DashBoard
                                     // This is the same month one year earlier. AddYears clamps
                                     // invalid days. Example: a window of 1 Feb to 29 Feb 2024
                                     // becomes 1 Feb to 28 Feb 2023.
-                                    comando1.Parameters.Add("datainicial", OracleDbType.Date).Value = newdate.AddYears(-1);
+                                    comando1.Parameters.Add("datainicial", OracleDbType.Date).Value = primeiroDia.AddYears(-1);
                                     comando1.Parameters.Add("datafinal", OracleDbType.Date).Value = endDay.AddYears(-1);
                                     reader2 = comando1.ExecuteReader();
-                                    DataTable readerauxiliar1 = new DataTable();
-                                    readerauxiliar1.Load(reader2);
+                                    DataTable dtAnoAnterior = new DataTable();
+                                    dtAnoAnterior.Load(reader2);
 
                                     // The fifth series, by position in the designer, is renamed to
                                     // the previous year, so its legend reads 2023 for an end date
                                     // in 2024.
                                     chartControlVendas.Series[4].Name = (((DateTime)dtpEndDate.EditValue).Year - 1).ToString();
                                     chartControlVendas.Series[4].Points.Clear();
-                                    for (int i = 0; readerauxiliar1.Rows.Count > i; i++)
+                                    for (int i = 0; dtAnoAnterior.Rows.Count > i; i++)
                                     {
-                                        chartControlVendas.Series[4].Points.Add(new DevExpress.XtraCharts.SeriesPoint(readerauxiliar1.Rows[i]["TUND_FANTASIA"], new object[] { readerauxiliar1.Rows[i]["VALOR"] }));
+                                        chartControlVendas.Series[4].Points.Add(new DevExpress.XtraCharts.SeriesPoint(dtAnoAnterior.Rows[i]["TUND_FANTASIA"], new object[] { dtAnoAnterior.Rows[i]["VALOR"] }));
                                     }
                                     // With no series sorting, points keep query order, which is
                                     // store id order on both sides.
@@ -467,11 +466,11 @@ namespace DashBoard
                                         catch { }
                                     }
 
-                                    for (int i = 0; i < readerauxiliar1.Rows.Count; i++)
+                                    for (int i = 0; i < dtAnoAnterior.Rows.Count; i++)
                                     {
                                         try
                                         {
-                                            chartControlComparativo.Series[1].Points[i].Argument = Conexao.getUnidades(Convert.ToInt32(readerauxiliar1.Rows[i][0]), nomeloja);
+                                            chartControlComparativo.Series[1].Points[i].Argument = Conexao.getUnidades(Convert.ToInt32(dtAnoAnterior.Rows[i][0]), nomeloja);
                                         }
                                         catch { }
                                     }
@@ -575,7 +574,7 @@ namespace DashBoard
                             ChartTitle Title = new ChartTitle();
                             // The title uses the pt-BR month name whatever the machine culture is.
                             // Example: an end date in March gives "Total Vendas - março".
-                            Title.Text = "Total Vendas - " + inicio.ToString("MMMM", new CultureInfo("pt-BR"));
+                            Title.Text = "Total Vendas - " + dataFim.ToString("MMMM", new CultureInfo("pt-BR"));
                             chartControlVendas.Titles.Clear();
                             chartControlVendas.Titles.AddRange(new ChartTitle[] { Title });
                         }
@@ -600,12 +599,12 @@ namespace DashBoard
                             comando.CommandText = @"SELECT TPED_DATA_EMISSAO AS DATA, SUM( TPED_VALOR_TOTAL_PEDIDO ) - NVL( ( SELECT SUM( TMOV_VALOR_TOTAL ) FROM TMOV_EXTRA WHERE TMOV_EXTRA.TMOV_UNIDADE_FK = :unidade AND TMOV_EXTRA.TMOV_NATUREZA_MOVIMENTACAO = 'DC' AND TMOV_ESTADO_MOVIMENTACAO = 'CL'  AND TMOV_APENAS_IMPRESSAO = 'N'  AND TMOV_EXTRA.TMOV_DATA_DOCUMENTO = TPED_DATA_EMISSAO ), 0  ) AS VALOR, SUM( QTD ) AS QTD FROM  ( SELECT TPED_PEDIDO_VENDA.TPED_DATA_EMISSAO, COUNT( TPED_PEDIDO_VENDA.TPED_NUMERO_PEDIDO_PK ) AS QTD, SUM( TPED_PEDIDO_VENDA.TPED_VALOR_TOTAL_PEDIDO ) AS TPED_VALOR_TOTAL_PEDIDO  FROM TPED_PEDIDO_VENDA WHERE TPED_PEDIDO_VENDA.TPED_UNIDADE_FK_PK = :unidade AND TPED_PEDIDO_VENDA.TPED_DATA_EMISSAO BETWEEN :datainicial AND :datafinal AND  TPED_STATUS_PEDIDO = 'MA'  AND TPED_PEDIDO_VENDA.TPED_NATUREZA_MOVIMENTACAO = 'VM' GROUP BY TPED_PEDIDO_VENDA.TPED_DATA_EMISSAO UNION ALL SELECT TPED_HISTORICO_VENDA.TPED_DATA_EMISSAO, COUNT( TPED_HISTORICO_VENDA.TPED_NUMERO_PEDIDO_PK ) AS QTD, SUM( TPED_HISTORICO_VENDA.TPED_VALOR_TOTAL_PEDIDO ) AS TPED_VALOR_TOTAL_PEDIDO FROM TPED_HISTORICO_VENDA WHERE TPED_HISTORICO_VENDA.TPED_UNIDADE_FK_PK = :unidade AND TPED_HISTORICO_VENDA.TPED_DATA_EMISSAO BETWEEN :datainicial AND :datafinal AND TPED_STATUS_PEDIDO = 'MA'  AND TPED_HISTORICO_VENDA.TPED_NATUREZA_MOVIMENTACAO = 'VM' GROUP BY TPED_HISTORICO_VENDA.TPED_DATA_EMISSAO,TPED_UNIDADE_FK_PK  ) GROUP BY TPED_DATA_EMISSAO ORDER BY 1,2";
 
                             // i selects the chart series for the current store. The chart needs at
-                            // least as many series as there are stores in idUnidade, or Series[i]
+                            // least as many series as there are stores in unidade, or Series[i]
                             // throws and the outer catch ends the refresh.
                             int i = 0;
 
 
-                            foreach (var u in idUnidade)
+                            foreach (var u in unidade)
                             {
                                 TotalRevenue = 0;
                                 NumOrders = 0;
@@ -629,9 +628,9 @@ namespace DashBoard
                                 // each pass. Errors, such as too few series, are swallowed here.
                                 try
                                 {
-                                    for (int x = 0; x < idUnidade.Count; x++)
+                                    for (int x = 0; x < unidade.Count; x++)
                                     {
-                                        chartControlVendas.Series[x].Name = Conexao.getUnidades(idUnidade[x], nomeloja);
+                                        chartControlVendas.Series[x].Name = Conexao.getUnidades(unidade[x], nomeloja);
                                         chartControlVendas.Series[x].Visible = true;
                                         try
                                         {
@@ -784,7 +783,7 @@ namespace DashBoard
 		                                                FROM
 			                                                TPED_PEDIDO_VENDA 
 		                                                WHERE
-			                                                TPED_PEDIDO_VENDA.TPED_UNIDADE_FK_PK IN ( '" + string.Join("', '", idUnidade) + @"' ) AND TPED_PEDIDO_VENDA.TPED_DATA_EMISSAO BETWEEN :datainicial AND :datafinal
+			                                                TPED_PEDIDO_VENDA.TPED_UNIDADE_FK_PK IN ( '" + string.Join("', '", unidade) + @"' ) AND TPED_PEDIDO_VENDA.TPED_DATA_EMISSAO BETWEEN :datainicial AND :datafinal
 			                                                AND TPED_STATUS_PEDIDO = 'MA' 
 			                                                AND TPED_PEDIDO_VENDA.TPED_NATUREZA_MOVIMENTACAO = 'VM' 
 		                                                GROUP BY
@@ -796,7 +795,7 @@ namespace DashBoard
 		                                                FROM
 			                                                TPED_HISTORICO_VENDA 
 		                                                WHERE
-			                                                TPED_HISTORICO_VENDA.TPED_UNIDADE_FK_PK IN ( '" + string.Join("', '", idUnidade) + @"' ) AND TPED_HISTORICO_VENDA.TPED_DATA_EMISSAO BETWEEN :datainicial AND :datafinal
+			                                                TPED_HISTORICO_VENDA.TPED_UNIDADE_FK_PK IN ( '" + string.Join("', '", unidade) + @"' ) AND TPED_HISTORICO_VENDA.TPED_DATA_EMISSAO BETWEEN :datainicial AND :datafinal
 			                                                AND TPED_STATUS_PEDIDO = 'MA' 
 			                                                AND TPED_HISTORICO_VENDA.TPED_NATUREZA_MOVIMENTACAO = 'VM' 
 		                                                GROUP BY
@@ -1023,13 +1022,13 @@ namespace DashBoard
                                             // remaining rows.
                                             if (valoratual < (decimal)anoanterior.Rows[a]["VALOR"])
                                             {
-                                                var query = ((decimal)anoanterior.Rows[a]["VALOR"] - valoratual) / valoratual;
+                                                var queda = ((decimal)anoanterior.Rows[a]["VALOR"] - valoratual) / valoratual;
                                                 gridViewResumo.SetRowCellValue(i, gridViewResumo.Columns[11], ((valoratual / (decimal)anoanterior.Rows[a]["VALOR"]) - 1));
                                             }
                                             else
                                             {
-                                                var query = (valoratual - (decimal)anoanterior.Rows[a]["VALOR"]) / (decimal)anoanterior.Rows[a]["VALOR"];
-                                                gridViewResumo.SetRowCellValue(i, gridViewResumo.Columns[11], query);
+                                                var crescimento = (valoratual - (decimal)anoanterior.Rows[a]["VALOR"]) / (decimal)anoanterior.Rows[a]["VALOR"];
+                                                gridViewResumo.SetRowCellValue(i, gridViewResumo.Columns[11], crescimento);
                                             }
 
                                             string _UNIDADE = gridViewResumo.GetRowCellValue(i, gridViewResumo.Columns[0])?.ToString();
