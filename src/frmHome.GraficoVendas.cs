@@ -215,12 +215,12 @@ namespace DashBoard
                             try
                             {
                                 OracleDataReader reader = comando.ExecuteReader();
-                                dt = new DataTable();
-                                dt.Load(reader);
+                                dtMetasPorLoja = new DataTable();
+                                dtMetasPorLoja.Load(reader);
                             }
                             catch (Exception ex)
                             {
-                                dt = new DataTable();
+                                dtMetasPorLoja = new DataTable();
                                 if (splashScreenManager1.IsSplashFormVisible)
                                     splashScreenManager1.CloseWaitForm();
                                 DevExpress.XtraEditors.XtraMessageBox.Show(ex.Message);
@@ -231,21 +231,21 @@ namespace DashBoard
 
                             chartControlVendas.Series["Atual"].Points.Clear();
                             chartControlVendas.Series["Projecao"].Points.Clear();
-                            // Every series gets exactly one point per row of dt, all with the same
+                            // Every series gets exactly one point per row of dtMetasPorLoja, all with the same
                             // argument label. LPAD pads the store id to two digits, so store 5
                             // shows as "05 - " followed by its name, and labels sort in id order.
-                            for (int i = 0; dt.Rows.Count > i; i++)
+                            for (int i = 0; dtMetasPorLoja.Rows.Count > i; i++)
                             {
                                 // The targets are null for stores without a target row. Null
                                 // converts to an empty string, TryParse fails, and the point is
                                 // plotted at 0.
-                                decimal.TryParse(dt.Rows[i]["VALOR"].ToString(), out decimal valor);
-                                decimal.TryParse(dt.Rows[i]["MTA_META"].ToString(), out decimal valormeta);
-                                decimal.TryParse(dt.Rows[i]["MTA_BIG_META"].ToString(), out decimal valorbigmeta);
+                                decimal.TryParse(dtMetasPorLoja.Rows[i]["VALOR"].ToString(), out decimal valor);
+                                decimal.TryParse(dtMetasPorLoja.Rows[i]["MTA_META"].ToString(), out decimal valormeta);
+                                decimal.TryParse(dtMetasPorLoja.Rows[i]["MTA_BIG_META"].ToString(), out decimal valorbigmeta);
 
-                                chartControlVendas.Series["Atual"].Points.Add(new DevExpress.XtraCharts.SeriesPoint(dt.Rows[i]["TUND_FANTASIA"], new object[] { valor }));
-                                chartControlVendas.Series["Meta"].Points.Add(new DevExpress.XtraCharts.SeriesPoint(dt.Rows[i]["TUND_FANTASIA"], new object[] { valormeta }));
-                                chartControlVendas.Series["BigMeta"].Points.Add(new DevExpress.XtraCharts.SeriesPoint(dt.Rows[i]["TUND_FANTASIA"], new object[] { valorbigmeta }));
+                                chartControlVendas.Series["Atual"].Points.Add(new DevExpress.XtraCharts.SeriesPoint(dtMetasPorLoja.Rows[i]["TUND_FANTASIA"], new object[] { valor }));
+                                chartControlVendas.Series["Meta"].Points.Add(new DevExpress.XtraCharts.SeriesPoint(dtMetasPorLoja.Rows[i]["TUND_FANTASIA"], new object[] { valormeta }));
+                                chartControlVendas.Series["BigMeta"].Points.Add(new DevExpress.XtraCharts.SeriesPoint(dtMetasPorLoja.Rows[i]["TUND_FANTASIA"], new object[] { valorbigmeta }));
 
                                 using (OracleCommand comando1 = new OracleCommand())
                                 {
@@ -293,7 +293,7 @@ namespace DashBoard
 			                                                                    FROM
 				                                                                    TPED_PEDIDO_VENDA 
 			                                                                    WHERE
-				                                                                    TPED_UNIDADE_FK_PK IN ( " + dt.Rows[i]["TPED_UNIDADE_FK_PK"]?.ToString() + @" ) AND TPED_DATA_EMISSAO BETWEEN :primeirodia AND :ultimodia 
+				                                                                    TPED_UNIDADE_FK_PK IN ( " + dtMetasPorLoja.Rows[i]["TPED_UNIDADE_FK_PK"]?.ToString() + @" ) AND TPED_DATA_EMISSAO BETWEEN :primeirodia AND :ultimodia 
 				                                                                    AND TPED_STATUS_PEDIDO = 'MA' 
 				                                                                    AND TPED_NATUREZA_MOVIMENTACAO = 'VM' 
 			                                                                    GROUP BY
@@ -304,7 +304,7 @@ namespace DashBoard
 			                                                                    FROM
 				                                                                    TPED_HISTORICO_VENDA 
 			                                                                    WHERE
-				                                                                    TPED_UNIDADE_FK_PK IN ( " + dt.Rows[i]["TPED_UNIDADE_FK_PK"]?.ToString() + @" ) AND TPED_DATA_EMISSAO BETWEEN :primeirodia AND :ultimodia 
+				                                                                    TPED_UNIDADE_FK_PK IN ( " + dtMetasPorLoja.Rows[i]["TPED_UNIDADE_FK_PK"]?.ToString() + @" ) AND TPED_DATA_EMISSAO BETWEEN :primeirodia AND :ultimodia 
 				                                                                    AND TPED_STATUS_PEDIDO = 'MA' 
 				                                                                    AND TPED_NATUREZA_MOVIMENTACAO = 'VM' 
 			                                                                    GROUP BY
@@ -453,15 +453,15 @@ namespace DashBoard
                                     chartControlVendas.SeriesSorting = SortingMode.None;
                                     chartControlVendas.RefreshData();
 
-                                    for (int i = 0; i < dt.Rows.Count; i++)
+                                    for (int i = 0; i < dtMetasPorLoja.Rows.Count; i++)
                                     {
                                         try
                                         {
                                             // Points are matched to rows by position. This assumes
                                             // chartControlComparativo lists stores in the same
-                                            // order as dt. An index with no point throws and is
+                                            // order as dtMetasPorLoja. An index with no point throws and is
                                             // skipped by the empty catch.
-                                            chartControlComparativo.Series[0].Points[i].Argument = Conexao.getUnidades(Convert.ToInt32(dt.Rows[i][0]), nomeloja);
+                                            chartControlComparativo.Series[0].Points[i].Argument = Conexao.getUnidades(Convert.ToInt32(dtMetasPorLoja.Rows[i][0]), nomeloja);
                                         }
                                         catch { }
                                     }
@@ -484,20 +484,20 @@ namespace DashBoard
                                 }
                             }
 
-                            // The three series are rebuilt from dt here, so each ends this block
+                            // The three series are rebuilt from dtMetasPorLoja here, so each ends this block
                             // with exactly one point per store row.
                             chartControlVendas.Series["Atual"].Points.Clear();
                             chartControlVendas.Series["Meta"].Points.Clear();
                             chartControlVendas.Series["BigMeta"].Points.Clear();
-                            for (int i = 0; dt.Rows.Count > i; i++)
+                            for (int i = 0; dtMetasPorLoja.Rows.Count > i; i++)
                             {
-                                decimal.TryParse(dt.Rows[i]["VALOR"].ToString(), out decimal valor);
-                                decimal.TryParse(dt.Rows[i]["MTA_META"].ToString(), out decimal valormeta);
-                                decimal.TryParse(dt.Rows[i]["MTA_BIG_META"].ToString(), out decimal valorbigmeta);
+                                decimal.TryParse(dtMetasPorLoja.Rows[i]["VALOR"].ToString(), out decimal valor);
+                                decimal.TryParse(dtMetasPorLoja.Rows[i]["MTA_META"].ToString(), out decimal valormeta);
+                                decimal.TryParse(dtMetasPorLoja.Rows[i]["MTA_BIG_META"].ToString(), out decimal valorbigmeta);
 
-                                chartControlVendas.Series["Atual"].Points.Add(new DevExpress.XtraCharts.SeriesPoint(dt.Rows[i]["TUND_FANTASIA"], new object[] { valor }));
-                                chartControlVendas.Series["Meta"].Points.Add(new DevExpress.XtraCharts.SeriesPoint(dt.Rows[i]["TUND_FANTASIA"], new object[] { valormeta }));
-                                chartControlVendas.Series["BigMeta"].Points.Add(new DevExpress.XtraCharts.SeriesPoint(dt.Rows[i]["TUND_FANTASIA"], new object[] { valorbigmeta }));
+                                chartControlVendas.Series["Atual"].Points.Add(new DevExpress.XtraCharts.SeriesPoint(dtMetasPorLoja.Rows[i]["TUND_FANTASIA"], new object[] { valor }));
+                                chartControlVendas.Series["Meta"].Points.Add(new DevExpress.XtraCharts.SeriesPoint(dtMetasPorLoja.Rows[i]["TUND_FANTASIA"], new object[] { valormeta }));
+                                chartControlVendas.Series["BigMeta"].Points.Add(new DevExpress.XtraCharts.SeriesPoint(dtMetasPorLoja.Rows[i]["TUND_FANTASIA"], new object[] { valorbigmeta }));
 
                                 using (OracleCommand comando1 = new OracleCommand())
                                 {
@@ -539,7 +539,7 @@ namespace DashBoard
 			                                                                    FROM
 				                                                                    TPED_PEDIDO_VENDA 
 			                                                                    WHERE
-				                                                                    TPED_UNIDADE_FK_PK IN ( " + dt.Rows[i]["TPED_UNIDADE_FK_PK"]?.ToString() + @" ) AND TPED_DATA_EMISSAO BETWEEN :primeirodia AND :ultimodia
+				                                                                    TPED_UNIDADE_FK_PK IN ( " + dtMetasPorLoja.Rows[i]["TPED_UNIDADE_FK_PK"]?.ToString() + @" ) AND TPED_DATA_EMISSAO BETWEEN :primeirodia AND :ultimodia
 				                                                                    AND TPED_STATUS_PEDIDO = 'MA' 
 				                                                                    AND TPED_NATUREZA_MOVIMENTACAO = 'VM' 
 			                                                                    GROUP BY
@@ -551,7 +551,7 @@ namespace DashBoard
 			                                                                    FROM
 				                                                                    TPED_HISTORICO_VENDA 
 			                                                                    WHERE
-				                                                                    TPED_UNIDADE_FK_PK IN ( " + dt.Rows[i]["TPED_UNIDADE_FK_PK"]?.ToString() + @" ) AND TPED_DATA_EMISSAO BETWEEN :primeirodia AND :ultimodia
+				                                                                    TPED_UNIDADE_FK_PK IN ( " + dtMetasPorLoja.Rows[i]["TPED_UNIDADE_FK_PK"]?.ToString() + @" ) AND TPED_DATA_EMISSAO BETWEEN :primeirodia AND :ultimodia
 				                                                                    AND TPED_STATUS_PEDIDO = 'MA' 
 				                                                                    AND TPED_NATUREZA_MOVIMENTACAO = 'VM' 
 			                                                                    GROUP BY

@@ -44,16 +44,16 @@ namespace DashBoard
                     // The store code is concatenated into the filter expression, so it must be a
                     // bare number matching the column type; an empty code makes Select throw,
                     // which ends in the outer catch.
-                    DataRow[] filteredRows = dt.Select("TPED_UNIDADE_FK_PK = " + codUnidadeMeta);
+                    DataRow[] filteredRows = dtMetasPorLoja.Select("TPED_UNIDADE_FK_PK = " + codUnidadeMeta);
                     // A missing store row or a non-decimal cell falls back to 0 through the
                     // nullable cast, so the gauge ranges below are still built, from 0 up to
                     // 50000.
                     decimal meta = filteredRows.FirstOrDefault()?["MTA_META"] as decimal? ?? 0;
                     decimal bigmeta = filteredRows.FirstOrDefault()?["MTA_BIG_META"] as decimal? ?? 0;
-                    // Chain-wide totals sum every row of dt, not only the selected store; null or
+                    // Chain-wide totals sum every row of dtMetasPorLoja, not only the selected store; null or
                     // non-decimal cells count as 0.
-                    decimal somaMeta = dt.AsEnumerable().Sum(r => r["MTA_META"] as decimal? ?? 0);
-                    decimal somaBigMeta = dt.AsEnumerable().Sum(r => r["MTA_BIG_META"] as decimal? ?? 0);
+                    decimal somaMeta = dtMetasPorLoja.AsEnumerable().Sum(r => r["MTA_META"] as decimal? ?? 0);
+                    decimal somaBigMeta = dtMetasPorLoja.AsEnumerable().Sum(r => r["MTA_BIG_META"] as decimal? ?? 0);
 
 
                     // GetRowCellValue returns null when no row is focused, and ToString then

@@ -279,7 +279,7 @@ namespace DashBoard
 
         private DataTable dtResumoPeriodo = new DataTable();
 
-        private DataTable dt = new DataTable();
+        private DataTable dtMetasPorLoja = new DataTable();
 
         decimal faturamento = 0;
         int totalVendas = 0;
