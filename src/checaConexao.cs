@@ -49,18 +49,18 @@ namespace DashBoard
                         {
                             myCon.Open();
 
-                            string diretorioAtivo = string.Empty;
+                            string bancoAtivo = string.Empty;
                             if (nomeloja == "welsanix")
                             {
-                                diretorioAtivo = @"\DBParametrosWelsaNix.db";
+                                bancoAtivo = @"\DBParametrosWelsaNix.db";
                             }
                             else
                             {
-                                diretorioAtivo = @"\DBParametros.db";
+                                bancoAtivo = @"\DBParametros.db";
                             }
 
                             #region marcar conexao como ativa
-                            string strConAtivo = "Data Source=" + Directory.GetCurrentDirectory() + diretorioAtivo;
+                            string strConAtivo = "Data Source=" + Directory.GetCurrentDirectory() + bancoAtivo;
                             using (SQLiteConnection connAtivo = new SQLiteConnection(strConAtivo))
                             {
                                 connAtivo.Open();
@@ -95,18 +95,18 @@ namespace DashBoard
                         }
                         catch
                         {
-                            string diretorio = string.Empty;
+                            string banco = string.Empty;
                             if (nomeloja == "welsanix")
                             {
-                                diretorio = @"\DBParametrosWelsaNix.db";
+                                banco = @"\DBParametrosWelsaNix.db";
                             }
                             else
                             {
-                                diretorio = @"\DBParametros.db";
+                                banco = @"\DBParametros.db";
                             }
 
                             #region atualizar tabela conexoes_proton
-                            string strCon = "Data Source=" + Directory.GetCurrentDirectory() + diretorio;
+                            string strCon = "Data Source=" + Directory.GetCurrentDirectory() + banco;
                             using (SQLiteConnection conn = new SQLiteConnection(strCon))
                             {
                                 conn.Open();
