@@ -390,7 +390,6 @@ namespace DashBoard
                         using (OracleConnection _conn = new OracleConnection(Conexao.getconnString("OracleProton")))
                         {
                             var _dt = new DataTable();
-                            _dt = new DataTable();
                             _conn.Open();
                             DateTime dataInicio;
                             DateTime dataFim;

@@ -42,8 +42,6 @@ namespace DashBoard
                 {
                     DataTable dt = new DataTable();
 
-                    dt = new DataTable();
-
                     // Abrir a conexão, se necessário
                     conn.Open();
 

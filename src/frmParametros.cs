@@ -291,7 +291,6 @@ namespace DashBoard
                 using (OracleConnection con = new OracleConnection(Conexao.getconnString("OracleProton")))
                 {
                     DataTable dt = new DataTable();
-                    dt = new DataTable();
                     con.Open();
                     //Oracle
                     OracleDataAdapter da = new OracleDataAdapter(@"                        
@@ -341,7 +340,6 @@ namespace DashBoard
                 using (OracleConnection con = new OracleConnection(Conexao.getconnString("OracleProton")))
                 {
                     DataTable dt = new DataTable();
-                    dt = new DataTable();
                     con.Open();
                     //Oracle
                     OracleCommand cmd = new OracleCommand(@"
