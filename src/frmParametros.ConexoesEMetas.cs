@@ -393,7 +393,6 @@ namespace DashBoard
                             _conn.Open();
                             DateTime dataInicio;
                             DateTime dataFim;
-                            var _proximoMesVigenciaMeta = dateEditMeta.DateTime;
                             if (chkTotal1Ano.Checked)
                             {
                                 // The range is the whole of the target month one year back: start
