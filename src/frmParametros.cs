@@ -432,8 +432,8 @@ namespace DashBoard
                     {
                         // A null MTA_DATA comes back as DBNull, and Convert.ToDateTime throws on
                         // it. That aborts the whole load into the catch, and no weights are shown.
-                        DateTime data0 = Convert.ToDateTime(row["MTA_DATA"]);
-                        row["DiaSemana"] = data0.ToString("ddd", new CultureInfo("pt-BR"));
+                        DateTime dia = Convert.ToDateTime(row["MTA_DATA"]);
+                        row["DiaSemana"] = dia.ToString("ddd", new CultureInfo("pt-BR"));
                     }
                     gridControlPesos.DataSource = dt;
                     // PopulateColumns is needed because this table has a column added at run time.
@@ -566,7 +566,7 @@ namespace DashBoard
 
                     object dataObj = gridViewPesos.GetRowCellValue(i, "MTA_DATA");
                     object pesoObj = gridViewPesos.GetRowCellValue(i, "MTA_PESO");
-                    object totalobj = gridViewPesos.GetRowCellValue(i, "TOTAL_DO_DIA");
+                    object totalObj = gridViewPesos.GetRowCellValue(i, "TOTAL_DO_DIA");
 
                     // Only rows with a real DateTime date and a weight that parses as a number
                     // become chart points; other rows are skipped. double.TryParse uses the
@@ -580,9 +580,9 @@ namespace DashBoard
                         // TOTAL_DO_DIA is optional. Only when it is present and numeric is it
                         // attached to the point as an anonymous object in Tag; otherwise the point
                         // carries no tag.
-                        if (totalobj != null && decimal.TryParse(totalobj.ToString(), out decimal tag))
+                        if (totalObj != null && decimal.TryParse(totalObj.ToString(), out decimal totalDia))
                         {
-                            point.Tag = new { TOTAL_DO_DIA = tag };
+                            point.Tag = new { TOTAL_DO_DIA = totalDia };
                         }
 
                         serie.Points.Add(point);
@@ -605,7 +605,7 @@ namespace DashBoard
         }
 
         //atualiza gráfico de acordo com valores calculados do % de crescimento
-        private void atualizaGraficoMeta(DateTime data0, double valor)
+        private void atualizaGraficoMeta(DateTime dataEditada, double valor)
         {
             try
             {
@@ -622,9 +622,9 @@ namespace DashBoard
                     if (dataObj is DateTime && pesoObj != null && double.TryParse(pesoObj.ToString(), out double peso))
                     {
                         DateTime data = (DateTime)dataObj;
-                        // The comparison is exact, time included, so valor appears only if data0
+                        // The comparison is exact, time included, so valor appears only if dataEditada
                         // carries the same time of day as the stored MTA_DATA.
-                        if (data0 == (DateTime)dataObj)
+                        if (dataEditada == (DateTime)dataObj)
                             chartControlVendas.Series["Meta"].Points.Add(new SeriesPoint(data.ToString("dd/MM"), new double[] { valor }));
                         else
                             chartControlVendas.Series["Meta"].Points.Add(new SeriesPoint(data.ToString("dd/MM"), new double[] { peso }));
