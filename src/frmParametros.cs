@@ -624,7 +624,7 @@ namespace DashBoard
                         DateTime data = (DateTime)dataObj;
                         // The comparison is exact, time included, so valor appears only if dataEditada
                         // carries the same time of day as the stored MTA_DATA.
-                        if (dataEditada == (DateTime)dataObj)
+                        if (dataEditada == data)
                             chartControlVendas.Series["Meta"].Points.Add(new SeriesPoint(data.ToString("dd/MM"), new double[] { valor }));
                         else
                             chartControlVendas.Series["Meta"].Points.Add(new SeriesPoint(data.ToString("dd/MM"), new double[] { peso }));
