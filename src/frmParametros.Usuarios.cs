@@ -228,7 +228,7 @@ namespace DashBoard
                                 }
                             }
 
-                            // 3. Deletar registros existentes na tabela BIG_USUARIOS_ACESSOS
+                            // Deletar registros existentes na tabela BIG_USUARIOS_ACESSOS
                             string deleteQuery = "DELETE FROM DBAUSER.BIG_USUARIOS_ACESSOS WHERE USU_USUARIO_FK_PK = :USU_USUARIO_FK_PK";
                             using (OracleCommand cmdDelete = new OracleCommand(deleteQuery, conn))
                             {
@@ -358,7 +358,7 @@ namespace DashBoard
                                 }
                             }
 
-                            // 3. Deletar registros existentes na tabela BIG_USUARIOS_ACESSOS
+                            // Deletar registros existentes na tabela BIG_USUARIOS_ACESSOS
                             string deleteQuery = "DELETE FROM DBAUSER.BIG_USUARIOS_ACESSOS WHERE USU_USUARIO_FK_PK = :USU_USUARIO_FK_PK";
                             using (OracleCommand cmdDelete = new OracleCommand(deleteQuery, conn))
                             {
