@@ -390,11 +390,9 @@ namespace DashBoard
                         using (OracleConnection _conn = new OracleConnection(Conexao.getconnString("OracleProton")))
                         {
                             var _dt = new DataTable();
-                            _dt = new DataTable();
                             _conn.Open();
                             DateTime dataInicio;
                             DateTime dataFim;
-                            var _proximoMesVigenciaMeta = dateEditMeta.DateTime;
                             if (chkTotal1Ano.Checked)
                             {
                                 // The range is the whole of the target month one year back: start
