@@ -129,7 +129,7 @@ namespace DashBoard
                             try
                             {
                                 _conn.Open();
-                                int rowsAffected = _insert.ExecuteNonQuery();
+                                _insert.ExecuteNonQuery();
                             }
                             catch (MySqlException ex)
                             {
@@ -162,7 +162,7 @@ namespace DashBoard
                             try
                             {
                                 _conn.Open();
-                                int rowsAffected = _update.ExecuteNonQuery();
+                                _update.ExecuteNonQuery();
                             }
                             catch (MySqlException ex)
                             {
@@ -280,7 +280,7 @@ namespace DashBoard
                                     try
                                     {
                                         _conn.Open();
-                                        int rowsAffected = _update.ExecuteNonQuery();
+                                        _update.ExecuteNonQuery();
                                     }
                                     catch (MySqlException ex)
                                     {
@@ -322,7 +322,7 @@ namespace DashBoard
                                     try
                                     {
                                         _conn.Open();
-                                        int rowsAffected = _update.ExecuteNonQuery();
+                                        _update.ExecuteNonQuery();
                                     }
                                     catch (MySqlException ex)
                                     {

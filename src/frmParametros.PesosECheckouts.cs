@@ -152,7 +152,7 @@ namespace DashBoard
                                     try
                                     {
                                         if (conn.State != ConnectionState.Open) conn.Open();
-                                        int rowsAffected = cmd.ExecuteNonQuery();
+                                        cmd.ExecuteNonQuery();
                                         
                                     }
                                     catch (MySql.Data.MySqlClient.MySqlException ex)
@@ -266,7 +266,7 @@ namespace DashBoard
                                 try
                                 {
                                     if (conn.State != ConnectionState.Open) conn.Open();
-                                    int rowsAffected = cmd.ExecuteNonQuery();
+                                    cmd.ExecuteNonQuery();
                                     
                                 }
                                 catch (MySqlException ex)

@@ -214,7 +214,7 @@ namespace DashBoard
                                     if (conn.State != ConnectionState.Open)
                                         conn.Open();
 
-                                    int result = cmd.ExecuteNonQuery();
+                                    cmd.ExecuteNonQuery();
                                 }
                                 catch (OracleException ex)
                                 {
@@ -595,7 +595,7 @@ namespace DashBoard
                                         if (conn.State != ConnectionState.Open)
                                             conn.Open();
 
-                                        int result = cmd.ExecuteNonQuery();
+                                        cmd.ExecuteNonQuery();
                                     }
                                     catch (OracleException ex)
                                     {
