@@ -333,8 +333,6 @@ namespace DashBoard
 
                         
                     }
-                    // This point is also reached after an Oracle error in the INSERT or DELETE,
-                    // because only the outer catch stops it.
                     Cursor = Cursors.Default;
                     if (splashScreenManager1.IsSplashFormVisible) splashScreenManager1.CloseWaitForm();
                     XtraMessageBox.Show("Dados salvos com sucesso!", "Sucesso");
